@@ -1,0 +1,18 @@
+namespace LitJson
+{
+    /// <summary>
+    /// Writer states checked while emitting JSON.
+    /// </summary>
+    internal enum Condition
+    {
+        InArray,
+        InObject,
+        NotAProperty,
+        Property,
+        Value
+    }
+
+    internal delegate void ExporterFunc(object obj, JsonWriter writer);
+    public delegate void ExporterFunc<T>(T obj, JsonWriter writer);
+
+}
