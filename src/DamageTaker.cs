@@ -14,7 +14,7 @@ public class DamageTaker : MonoBehaviour {
 
 		// Impacts above this speed are fatal; the limit is 5, or 12 on beginner.
 		float relVel = 5;
-		if (SETTINGS.Impulse1Difficulty == DifficultyLevel.BEGINNER)
+		if (SETTINGS.Impulse1Difficulty == Impulse1DifficultyType.CASUAL)
 			relVel = 12;
 		
 		if (c.relativeVelocity.magnitude > relVel)

@@ -13,7 +13,7 @@ public class combat_newgame: MonoBehaviour
     void Start()
     {
         SETTINGS.Impulse1Difficulty = Impulse1DifficultyType.NORMAL;
-        SETTINGS.RenvevikBrakeEnabled = false;
+        SETTINGS.MikeBrakeEnabled = false;
 		SETTINGS.EnableCameraAnchor = true;
 
         Application.LoadLevel("combat_chooselevel");

@@ -237,7 +237,7 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 		case Impulse1DifficultyType.NORMAL:
 			STATE.numLandingSites = 3;
 			break;
-		case Impulse1DifficultyType.VERY_HARD:
+		case Impulse1DifficultyType.EXPERT:
 		default:
 			STATE.numLandingSites = 4;
 			break;

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The host's part: starts the first scene, runs frames at 60 fps and takes typed commands.
+/// After each command it prints the scene name and what was drawn or sounded that changed.
+/// </summary>
+public static class Player
+{
+	static string scene = "";
+
+	public static int Main( string[] args )
+	{
+		string first = "zeroscene";
+		for( int i = 0; i < args.Length; i++ )
+		{
+			if( args[i] == "--screen" )
+			{
+				string[] wh = args[++i].Split( 'x' );
+				PlayerLoop.SetScreen( int.Parse( wh[0] ), int.Parse( wh[1] ) );
+			}
+			else
+			{
+				first = args[i];
+			}
+		}
+		PlayerLoop.LoadLevel( first );
+		Run( () => Frames( 5 ) );
+		string line;
+		while( !PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null )
+		{
+			string[] words = line.Trim().Split( ' ', 2 );
+			string rest = words.Length > 1 ? words[1].Trim() : "";
+			switch( words[0] )
+			{
+			case "": break;
+			case "quit": return 0;
+			case "show": Show(); break;
+			case "wait": Run( () => Frames( Seconds( rest ) ) ); break;
+			case "key": Run( () => Key( rest, 0 ) ); break;
+			case "hold": Run( () => Key( rest.Split( ' ' )[0], Seconds( rest.Split( ' ' )[1] ) ) ); break;
+			case "click": Run( () => Click( rest, 0 ) ); break;
+			case "holdclick":
+				int cut = rest.LastIndexOf( ' ' );
+				Run( () => Click( rest.Substring( 0, cut ), Seconds( rest.Substring( cut + 1 ) ) ) );
+				break;
+			case "tap":
+				string[] xy = rest.Split( ' ' );
+				Run( () => Tap( Number( xy[0] ), Number( xy[1] ), 0 ) );
+				break;
+			default: Console.WriteLine( "? commands: key K, hold K SECONDS, click TEXT, holdclick TEXT SECONDS, tap X Y, wait SECONDS, show, quit" ); break;
+			}
+		}
+		if( PlayerLoop.QuitRequested )
+		{
+			Console.WriteLine( "The game quit." );
+		}
+		return 0;
+	}
+
+	static float Number( string s )
+	{
+		return float.Parse( s, CultureInfo.InvariantCulture );
+	}
+
+	static int Seconds( string s )
+	{
+		return (int)Math.Round( Number( s ) * 60 );
+	}
+
+	static void Frames( int n )
+	{
+		for( int i = 0; i < n && !PlayerLoop.QuitRequested; i++ )
+		{
+			PlayerLoop.Frame();
+		}
+	}
+
+	static void Key( string name, int frames )
+	{
+		KeyCode key;
+		if( !Enum.TryParse( name, true, out key ) )
+		{
+			Console.WriteLine( "? no key " + name );
+			return;
+		}
+		PlayerLoop.PressKey( key );
+		Frames( frames + 1 );
+		PlayerLoop.ReleaseKey( key );
+		Frames( 1 );
+	}
+
+	static void Tap( float x, float y, int frames )
+	{
+		PlayerLoop.PressMouse( x, y );
+		Frames( frames + 1 );
+		PlayerLoop.ReleaseMouse();
+		Frames( 1 );
+	}
+
+	/// <summary>
+	/// Clicks the centre of the button, label or texture showing that text (buttons first).
+	/// </summary>
+	static void Click( string text, int frames )
+	{
+		string wanted = text.Replace( "\\n", " " );
+		GUI.Drawn d = PlayerLoop.Drawn.Where( x => string.Equals( (x.Text ?? "").Replace( "\n", " " ), wanted, StringComparison.OrdinalIgnoreCase ) )
+			.OrderBy( x => x.Kind == "button" ? 0 : x.Kind == "label" ? 1 : 2 ).FirstOrDefault();
+		if( d == null )
+		{
+			Console.WriteLine( "? nothing shows \"" + text + "\"" );
+			return;
+		}
+		Tap( d.Rect.center.x, d.Rect.center.y, frames );
+	}
+
+	static List<string> Seen()
+	{
+		return PlayerLoop.Drawn.Select( d => d.Kind + " \"" + (d.Text ?? "").Replace( "\n", "\\n" ) + "\"" )
+			.Concat( PlayerLoop.Sounds().Select( s => "sound " + s ) ).ToList();
+	}
+
+	static void Run( Action action )
+	{
+		List<string> before = Seen();
+		string sceneBefore = scene;
+		action();
+		scene = PlayerLoop.LoadedLevel;
+		Console.WriteLine( "scene: " + scene + (scene == sceneBefore ? "" : " (new)") );
+		List<string> after = Seen();
+		foreach( string gone in Except( before, after ) )
+		{
+			Console.WriteLine( "  - " + gone );
+		}
+		foreach( string added in Except( after, before ) )
+		{
+			Console.WriteLine( "  + " + added );
+		}
+	}
+
+	static IEnumerable<string> Except( List<string> a, List<string> b )
+	{
+		List<string> rest = new List<string>( b );
+		foreach( string s in a )
+		{
+			if( !rest.Remove( s ) )
+			{
+				yield return s;
+			}
+		}
+	}
+
+	static void Show()
+	{
+		Console.WriteLine( "scene: " + PlayerLoop.LoadedLevel );
+		foreach( GUI.Drawn d in PlayerLoop.Drawn )
+		{
+			Console.WriteLine( "  " + d );
+		}
+		foreach( string s in PlayerLoop.Sounds() )
+		{
+			Console.WriteLine( "  sound   " + s );
+		}
+	}
+}

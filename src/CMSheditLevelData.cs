@@ -1,0 +1,4 @@
+public static class CMSheditLevelData
+{
+	public static CMSheditLevelDef[] AllLevels = new CMSheditLevelDef[0];
+}

@@ -1,0 +1,4 @@
+public static class MyLayers
+{
+	public static int Shadowable = 0;
+}

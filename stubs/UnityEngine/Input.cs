@@ -1,0 +1,64 @@
+// Stand-in for the Unity engine: keys and mouse as the host pressed them; down and up last one frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> pendingDown = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> pendingUp = new HashSet<KeyCode>();
+        internal static Vector2? pendingMouse;
+        internal static bool pendingRelease;
+        static bool mouseHeld, mouseDown, mouseUp;
+
+        public static Vector3 mousePosition { get; private set; }
+        public static Touch[] touches => new Touch[0];
+
+        public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+        public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
+        public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
+        public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
+
+        internal static void BeginFrame()
+        {
+            down.Clear();
+            up.Clear();
+            foreach (KeyCode k in pendingUp)
+                if (held.Remove(k)) up.Add(k);
+            foreach (KeyCode k in pendingDown)
+                if (held.Add(k)) down.Add(k);
+            pendingDown.Clear();
+            pendingUp.Clear();
+            mouseDown = mouseUp = false;
+            if (pendingRelease && mouseHeld)
+            {
+                mouseHeld = false;
+                mouseUp = true;
+            }
+            pendingRelease = false;
+            if (pendingMouse is Vector2 p)
+            {
+                mousePosition = new Vector3(p.x, Screen.height - p.y, 0);
+                mouseDown = !mouseHeld;
+                mouseHeld = true;
+            }
+            pendingMouse = null;
+        }
+
+        internal static void Reset()
+        {
+            held.Clear();
+            down.Clear();
+            up.Clear();
+            pendingDown.Clear();
+            pendingUp.Clear();
+            pendingMouse = null;
+            pendingRelease = mouseHeld = mouseDown = mouseUp = false;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine: layer names, from a small fixed table.
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Player" };
+
+        public static int NameToLayer(string layerName) => System.Array.IndexOf(names, layerName);
+
+        public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] : "";
+    }
+}

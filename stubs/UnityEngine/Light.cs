@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: a light; state only.
+namespace UnityEngine
+{
+    public class Light : Behaviour
+    {
+        public float intensity { get; set; } = 1;
+        public Color color { get; set; } = Color.white;
+    }
+}
