@@ -28,7 +28,7 @@ public static class Player
 			}
 		}
 		PlayerLoop.LoadLevel( first );
-		Run( () => Frames( 5 ) );
+		Run( () => PlayerLoop.Frames( 5 ) );
 		string line;
 		while( !PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null )
 		{
@@ -39,7 +39,7 @@ public static class Player
 			case "": break;
 			case "quit": return 0;
 			case "show": Show(); break;
-			case "wait": Run( () => Frames( Seconds( rest ) ) ); break;
+			case "wait": Run( () => PlayerLoop.Frames( Seconds( rest ) ) ); break;
 			case "key": Run( () => Key( rest, 0 ) ); break;
 			case "hold": Run( () => Key( rest.Split( ' ' )[0], Seconds( rest.Split( ' ' )[1] ) ) ); break;
 			case "click": Run( () => Click( rest, 0 ) ); break;
@@ -49,7 +49,7 @@ public static class Player
 				break;
 			case "tap":
 				string[] xy = rest.Split( ' ' );
-				Run( () => Tap( Number( xy[0] ), Number( xy[1] ), 0 ) );
+				Run( () => PlayerLoop.Tap( Number( xy[0] ), Number( xy[1] ) ) );
 				break;
 			default: Console.WriteLine( "? commands: key K, hold K SECONDS, click TEXT, holdclick TEXT SECONDS, tap X Y, wait SECONDS, show, quit" ); break;
 			}
@@ -71,50 +71,25 @@ public static class Player
 		return (int)Math.Round( Number( s ) * 60 );
 	}
 
-	static void Frames( int n )
-	{
-		for( int i = 0; i < n && !PlayerLoop.QuitRequested; i++ )
-		{
-			PlayerLoop.Frame();
-		}
-	}
-
 	static void Key( string name, int frames )
 	{
 		KeyCode key;
-		if( !Enum.TryParse( name, true, out key ) )
+		if( Enum.TryParse( name, true, out key ) )
+		{
+			PlayerLoop.Key( key, frames );
+		}
+		else
 		{
 			Console.WriteLine( "? no key " + name );
-			return;
 		}
-		PlayerLoop.PressKey( key );
-		Frames( frames + 1 );
-		PlayerLoop.ReleaseKey( key );
-		Frames( 1 );
 	}
 
-	static void Tap( float x, float y, int frames )
-	{
-		PlayerLoop.PressMouse( x, y );
-		Frames( frames + 1 );
-		PlayerLoop.ReleaseMouse();
-		Frames( 1 );
-	}
-
-	/// <summary>
-	/// Clicks the centre of the button, label or texture showing that text (buttons first).
-	/// </summary>
 	static void Click( string text, int frames )
 	{
-		string wanted = text.Replace( "\\n", " " );
-		GUI.Drawn d = PlayerLoop.Drawn.Where( x => string.Equals( (x.Text ?? "").Replace( "\n", " " ), wanted, StringComparison.OrdinalIgnoreCase ) )
-			.OrderBy( x => x.Kind == "button" ? 0 : x.Kind == "label" ? 1 : 2 ).FirstOrDefault();
-		if( d == null )
+		if( !PlayerLoop.Click( text, frames ) )
 		{
 			Console.WriteLine( "? nothing shows \"" + text + "\"" );
-			return;
 		}
-		Tap( d.Rect.center.x, d.Rect.center.y, frames );
 	}
 
 	static List<string> Seen()

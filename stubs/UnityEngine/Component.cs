@@ -18,7 +18,7 @@ namespace UnityEngine
 
         internal virtual void Wake() { awoken = true; }
 
-        internal override Object Copy() => gameObject.Copy(null, PlayerLoop.BuildingTemplate).components[gameObject.components.IndexOf(this)];
+        internal override Object Copy() => gameObject.Copy(null, false).components[gameObject.components.IndexOf(this)];
 
         internal virtual void CopyFieldsTo(Component copy, Dictionary<Object, Object> map)
         {

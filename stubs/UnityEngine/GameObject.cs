@@ -14,7 +14,7 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name) : this(name, PlayerLoop.BuildingTemplate) { }
+        public GameObject(string name) : this(name, false) { }
 
         internal GameObject(string name, bool template)
         {
@@ -85,7 +85,7 @@ namespace UnityEngine
 
         public static GameObject CreatePrimitive(PrimitiveType type) => Primitives.Create(type);
 
-        internal override Object Copy() => Copy(null, PlayerLoop.BuildingTemplate);
+        internal override Object Copy() => Copy(null, false);
 
         /// <summary>
         /// Copies the hierarchy and every component's fields; references into the copied hierarchy

@@ -18,7 +18,6 @@ namespace UnityEngine
         static Type[] gameTypes;
 
         internal static readonly List<MonoBehaviour> Scripts = new List<MonoBehaviour>();
-        internal static bool BuildingTemplate;
 
         public static bool QuitRequested { get; internal set; }
         public static string LoadedLevel { get; private set; } = "";
@@ -78,6 +77,43 @@ namespace UnityEngine
         /// <summary>Presses the mouse at a point in GUI coordinates (y down).</summary>
         public static void PressMouse(float x, float y) => Input.pendingMouse = new Vector2(x, y);
         public static void ReleaseMouse() => Input.pendingRelease = true;
+
+        public static void Frames(int n)
+        {
+            for (int i = 0; i < n && !QuitRequested; i++) Frame();
+        }
+
+        /// <summary>Presses a key for one frame, or frames more, then lets it go.</summary>
+        public static void Key(KeyCode key, int frames = 0)
+        {
+            PressKey(key);
+            Frames(frames + 1);
+            ReleaseKey(key);
+            Frames(1);
+        }
+
+        /// <summary>Presses the mouse at a GUI point (y down) for one frame, or frames more.</summary>
+        public static void Tap(float x, float y, int frames = 0)
+        {
+            PressMouse(x, y);
+            Frames(frames + 1);
+            ReleaseMouse();
+            Frames(1);
+        }
+
+        /// <summary>
+        /// Taps the centre of the button, label or texture showing that text (buttons first); false
+        /// when nothing in the last frame shows it.
+        /// </summary>
+        public static bool Click(string text, int frames = 0)
+        {
+            Func<string, string> flat = t => (t ?? "").Replace("\\n", "\n").Replace("\n", " ");
+            GUI.Drawn d = Drawn.Where(x => string.Equals(flat(x.Text), flat(text), StringComparison.OrdinalIgnoreCase))
+                .OrderBy(x => x.Kind == "button" ? 0 : x.Kind == "label" ? 1 : 2).FirstOrDefault();
+            if (d == null) return false;
+            Tap(d.Rect.center.x, d.Rect.center.y, frames);
+            return true;
+        }
 
         /// <summary>Runs one frame of 1/60 s.</summary>
         public static void Frame()

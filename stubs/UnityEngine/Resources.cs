@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: assets under the Resources folder at the repository root (or
-// UNITY_RESOURCES). A file's extension gives its type; a typed load of a missing file gives a blank
+// UNITY_RESOURCES). A file's extension gives its type (a .png its size too); a typed load of a missing file gives a blank
 // placeholder named after the path. A .prefab file is JSON: name, layer, tag, position, rotation,
 // scale, components (each a "type" and its member values) and children.
 using System;
@@ -24,7 +24,16 @@ namespace UnityEngine
         static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
         static string root;
 
-        public static string Root => root ??= Environment.GetEnvironmentVariable("UNITY_RESOURCES") ?? Find(Directory.GetCurrentDirectory()) ?? Find(AppContext.BaseDirectory);
+        /// <summary>The Resources folder; the host may point it elsewhere.</summary>
+        public static string Root
+        {
+            get => root ??= Environment.GetEnvironmentVariable("UNITY_RESOURCES") ?? Find(Directory.GetCurrentDirectory()) ?? Find(AppContext.BaseDirectory);
+            set
+            {
+                root = value;
+                loaded.Clear();
+            }
+        }
 
         static string Find(string dir)
         {
@@ -72,14 +81,20 @@ namespace UnityEngine
             {
                 asset = (Object)Activator.CreateInstance(type);
                 if (asset is TextAsset ta && file != null) ta.text = File.ReadAllText(file);
+                if (asset is Texture2D tex && file != null && file.EndsWith(".png"))
+                {
+                    byte[] png = File.ReadAllBytes(file);
+                    tex.width = png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19];
+                    tex.height = png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23];
+                }
             }
-            if (file == null || !(asset is GameObject)) asset.name = file == null ? path : Path.GetFileName(path);
+            if (file == null || !(asset is GameObject)) asset.name = path;
             return loaded[(path, type)] = asset;
         }
 
         static GameObject Prefab(JsonElement e, Transform parent)
         {
-            var go = new GameObject(e.TryGetProperty("name", out JsonElement n) ? n.GetString() : "prefab", true);
+            var go = new GameObject(e.GetProperty("name").GetString(), true);
             go.transform.SetParent(parent, false);
             foreach (JsonProperty p in e.EnumerateObject())
                 switch (p.Name)

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public int width { get; protected set; } = 32;
-        public int height { get; protected set; } = 32;
+        public int width { get; protected internal set; } = 32;
+        public int height { get; protected internal set; } = 32;
     }
 }
