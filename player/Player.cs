@@ -139,5 +139,9 @@ public static class Player
 		{
 			Console.WriteLine( "  sound   " + s );
 		}
+		if( Camera.main != null )
+		{
+			Console.WriteLine( "  camera  at " + Camera.main.transform.position );
+		}
 	}
 }

@@ -1,7 +1,31 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Stars far behind the play plane, carried along by their parent (the camera).
+/// </summary>
 public class StarfieldController : MonoBehaviour
 {
-	public static void Create( Transform parent ) { throw new NotImplementedException(); }
+	const int StarCount = 100;
+	const float Distance = 400f;
+
+	public static void Create( Transform parent )
+	{
+		GameObject go = new GameObject( "Starfield" );
+		go.transform.SetParent( parent, false );
+		go.AddComponent<StarfieldController>();
+	}
+
+	void Start()
+	{
+		Mesh quad = GameObject.CreatePrimitive( PrimitiveType.Quad ).GetComponent<MeshFilter>().sharedMesh;
+		for( int i = 0; i < StarCount; i++ )
+		{
+			GameObject star = new GameObject( "Star" );
+			star.AddComponent<MeshFilter>().sharedMesh = quad;
+			star.AddComponent<MeshRenderer>();
+			star.transform.SetParent( transform, false );
+			star.transform.localPosition = new Vector3( Random.Range( -Distance, Distance ), Random.Range( -Distance, Distance ), Distance );
+			star.transform.localScale = Vector3.one * Random.Range( 0.5f, 2f );
+		}
+	}
 }

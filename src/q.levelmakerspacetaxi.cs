@@ -274,6 +274,7 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 
 		for (int currentSite=0; currentSite<STATE.numLandingSites; currentSite++) {
 			LevelColorizerFromRescuee lc = (new GameObject()).AddComponent<LevelColorizerFromRescuee>();
+			lc.doColorize = true;
 			// Exactly one site is the home base; it gets no rescuees and starts tripped.
 			if (currentSite == STATE.homeBaseLSNO) {
 				STATE.SpaceTaxiHomeLeftX = v2floor.x;

@@ -52,6 +52,13 @@ static class World
 
 	public static bool ShowsPart(string text) => PlayerLoop.Drawn.Any(d => (d.Text ?? "").Contains(text));
 
+	/// <summary>Runs frames until something shows the text, for at most that long.</summary>
+	public static bool Appears(string text, float seconds)
+	{
+		for (int i = 0; i < seconds * 60 && !ShowsPart(text); i++) PlayerLoop.Frame();
+		return ShowsPart(text);
+	}
+
 	public static void Click(string text, int frames = 0) => Assert.True(PlayerLoop.Click(text, frames), "nothing shows " + text);
 
 	public static void Wait(float seconds) => PlayerLoop.Frames((int)(seconds * 60));

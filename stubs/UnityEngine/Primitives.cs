@@ -5,9 +5,11 @@ namespace UnityEngine
 {
     static class Primitives
     {
-        internal static GameObject Create(PrimitiveType type)
+        internal static GameObject Create(PrimitiveType type) => Build(new GameObject(type.ToString()), type);
+
+        /// <summary>Gives the object the shape's mesh, renderer and collider.</summary>
+        internal static GameObject Build(GameObject go, PrimitiveType type)
         {
-            var go = new GameObject(type.ToString());
             var mesh = new Mesh { name = type.ToString() };
             if (type == PrimitiveType.Sphere)
             {

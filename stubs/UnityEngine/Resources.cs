@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: assets under the Resources folder at the repository root (or
 // UNITY_RESOURCES). A file's extension gives its type (a .png its size too); a typed load of a missing file gives a blank
-// placeholder named after the path. A .prefab file is JSON: name, layer, tag, position, rotation,
-// scale, components (each a "type" and its member values) and children.
+// placeholder named after the path. A .prefab file is JSON: name, layer, tag, primitive (a built-in
+// shape), position, rotation, scale, components (each a "type" and its member values) and children.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,6 +101,7 @@ namespace UnityEngine
                 {
                     case "layer": go.layer = p.Value.GetInt32(); break;
                     case "tag": go.tag = p.Value.GetString(); break;
+                    case "primitive": Primitives.Build(go, Enum.Parse<PrimitiveType>(p.Value.GetString())); break;
                     case "position": go.transform.localPosition = (Vector3)Value(p.Value, typeof(Vector3)); break;
                     case "rotation": go.transform.localRotation = Quaternion.Euler((Vector3)Value(p.Value, typeof(Vector3))); break;
                     case "scale": go.transform.localScale = (Vector3)Value(p.Value, typeof(Vector3)); break;

@@ -54,6 +54,8 @@ namespace UnityEngine
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
+            for (Transform t = newParent; t != null; t = t.parentTransform)
+                if (t == this) return; // as in Unity, a transform can't be its own ancestor
             Vector3 p = position;
             Quaternion r = rotation;
             parentTransform?.children.Remove(this);
