@@ -134,7 +134,7 @@ public static class STATE
 		GameObject gear = new GameObject( "LandingGear" );
 		gear.layer = goPlayer.layer;
 		gear.transform.SetParent( goPlayer.transform );
-		gear.AddComponent<BoxCollider>().size = new Vector3( 2f, 0.2f, 1f );
+		gear.AddComponent<BoxCollider>().size = new Vector3( 1.4f, 0.2f, 1f );
 		gear.AddComponent<LandingGearSensor>();
 
 		PlayerHistoricVelocities = new Vector3[5];

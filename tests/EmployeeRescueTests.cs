@@ -128,9 +128,145 @@ public class EmployeeRescueTests
 		LandAt(STATE.SpaceTaxiHomeLeftX, STATE.SpaceTaxiHomeRightX, STATE.goPlayer.transform.position.y + 50);
 		World.Wait(4);
 		Assert.Equal("impulse1_missioncomplete", World.Scene);
+		Assert.True(World.Appears("Unlocked: Double Engine NORMAL!", 5));
 		Assert.Equal(1, Statistics.MissionsCompleted);
 		Assert.Equal(1, Statistics.GetImpulse1PlayCount(2, Impulse1DifficultyType.CASUAL));
 		Assert.Equal(2, SETTINGS.AvailableDoubleEngineDifficulties);
 		Assert.Contains(World.Printed, p => p.Contains("appevent=EmployeeRescueMissionCompleted/en:2/di:CASUAL"));
+	}
+
+	/// <summary>Flies the hull sideways into a block at that speed.</summary>
+	static void Hit(float speed)
+	{
+		Vector3 p = STATE.goPlayer.transform.position + Vector3.up * 20;
+		STATE.goPlayer.transform.position = p;
+		GameObject.CreatePrimitive(PrimitiveType.Cube).transform.position = p + new Vector3(1.5f, 0.5f, 0);
+		STATE.goPlayer.GetComponent<Rigidbody>().velocity = new Vector3(speed, 0, 0);
+		World.Wait(0.2f);
+	}
+
+	[Fact]
+	public void AHardContactDamagesTheShipAndAFatalOneEndsTheMission()
+	{
+		World.Start("impulse1_playing", setup: () => { Casual(); SETTINGS.AvailableSingleEngineDifficulties = 1; });
+		Hit(4);
+		Assert.Equal(1, STATE.ImpactCounter);
+		Assert.True(STATE.GetWicWarning());
+		Assert.NotNull(STATE.goPlayer.GetComponentInChildren<ParticleSystem>());
+		Assert.True(World.Appears("Damage Control Alert!", 1));
+		PlayerLoop.Key(KeyCode.Tab);
+		Assert.False(STATE.GetWicWarning());
+		Assert.NotNull(STATE.goPlayer.GetComponentInChildren<DamageJetTTL>());
+
+		Hit(15);
+		Assert.True(STATE.YouAreDead);
+		Assert.True(CamFollow.ShakeTimer > 0);
+		Assert.False(STATE.goPlayer);
+		Assert.NotNull(Object.FindObjectOfType<ExplodingPlayerReplica>());
+		World.Wait(2.5f);
+		Assert.Equal("impulse1_gamemenu", World.Scene);
+		Assert.Equal(1, Statistics.MissionsFailed);
+		Assert.Equal(1, Statistics.TotalDeaths);
+		Assert.Contains(World.Printed, p => p.Contains("appevent=EmployeeRescueMissionFailed/en:2/di:CASUAL/sc:0"));
+	}
+
+	[Fact]
+	public void AWarningLeftTooLongExplodesTheShip()
+	{
+		World.Start("impulse1_playing", setup: Casual);
+		STATE.SetWicWarning(true);
+		World.Wait(1);
+		Assert.False(STATE.YouAreDead);
+		STATE.WarningTimerTime = 100;
+		World.Wait(0.1f);
+		Assert.True(STATE.YouAreDead);
+	}
+
+	[Fact]
+	public void PauseOffersResumeSoundAndQuit()
+	{
+		World.Start("impulse1_playing", setup: Casual);
+		PlayerLoop.Key(KeyCode.Escape);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(World.Shows("SWAP BUTTONS: NO"));
+		World.Click("RESUME GAME");
+		Assert.Equal(1, Time.timeScale);
+		World.Click("Textures/uibuttons/20140317_pause_icon");
+		World.Click("QUIT\nGAME");
+		Assert.Equal("mainmenu", World.Scene);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	static float Tilt(GameObject go) => Mathf.Abs(Mathf.DeltaAngle(0, go.transform.rotation.eulerAngles.z));
+
+	[Fact]
+	public void PlayBuildsTheChosenShipLevelAndCamera()
+	{
+		World.Start("impulse1_playing", setup: () =>
+		{
+			Casual();
+			SETTINGS.Select1Engine();
+			SETTINGS.MikeBrakeEnabled = false;
+			SETTINGS.EnableRibbonGround = true;
+			Statistics.IncImpulse1PlayCount(2, Impulse1DifficultyType.EXPERT);
+			SETTINGS.EnableCameraAnchor = false;
+		});
+		Assert.Equal("LevelMakerRibbonOfGround.Create()", STATE.goLevel.name);
+		Assert.Null(STATE.goPlayer.GetComponent<MikeBrake>());
+		Assert.True(World.Shows("Textures/uibuttons/attitude_indicator"));
+		World.Wait(1);
+		Rect slider = MR.SR(0, 0.82f, 1, 0.18f);
+		PlayerLoop.Tap(slider.xMax - 10, slider.y + 5, 30);
+		Assert.False(STATE.YouAreLanded);
+		Assert.True(Tilt(STATE.goPlayer) > 1);
+		World.Wait(0.5f);
+		Assert.True(Tilt(Camera.main.gameObject) > 1);
+
+		World.Start("impulse1_playing", setup: Casual);
+		Assert.Equal("LevelMakerSpaceTaxi.Create()", STATE.goLevel.name);
+		Assert.NotNull(STATE.goPlayer.GetComponent<MikeBrake>());
+		World.Wait(1);
+		Rect left = MR.SR(0, 0.82f, 0.32f, 0.18f);
+		PlayerLoop.Tap(left.center.x, left.center.y, 30);
+		Assert.True(Tilt(STATE.goPlayer) > 1);
+		Assert.Equal(0, Tilt(Camera.main.gameObject));
+	}
+
+	[Fact]
+	public void MissionCompleteShowsItsRowsInTurnAndLeadsOnward()
+	{
+		World.Start("ztestonly_missioncompleted", setup: Casual);
+		Assert.True(World.Shows("Tap to complete a\nsimulated mission!"));
+		PlayerLoop.Tap(360, 640);
+		Assert.Equal("impulse1_missioncomplete", World.Scene);
+		Assert.True(World.Shows("Mission Completed!"));
+		Assert.False(World.Shows("Final Game Score:"));
+		World.Wait(4);
+		string score = STATE.ScoreFinal.ToString("N0");
+		Assert.True(World.Shows(score));
+		Assert.True(World.Shows("PERFECT!") == (STATE.ImpactCounter == 0));
+		World.Click("HIGH\nSCORES");
+		Assert.Equal("impulse1_highscores", World.Scene);
+		World.Wait(1);
+		Assert.Equal(new Color(0.7f, 1f, 1f), PlayerLoop.Drawn.Single(d => d.Text == score).Color);
+
+		World.Start("ztestonly_missioncompleted", setup: Casual);
+		PlayerLoop.Key(KeyCode.Return);
+		World.Wait(4);
+		World.Click("KICK IT UP\nA NOTCH!");
+		World.Wait(0.1f);
+		Assert.Equal("impulse1_playing", World.Scene);
+		Assert.Equal(Impulse1DifficultyType.NORMAL, SETTINGS.Impulse1Difficulty);
+	}
+
+	[Fact]
+	public void RibbonGroundTestSceneRebuildsTheLevelOnAClick()
+	{
+		World.Start("ztestonly_ribbonground");
+		GameObject first = STATE.goLevel;
+		Assert.Equal("LevelMakerRibbonOfGround.Create()", first.name);
+		PlayerLoop.Tap(100, 100);
+		Assert.False(first);
+		Assert.NotNull(STATE.goLevel);
 	}
 }

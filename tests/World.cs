@@ -34,6 +34,7 @@ static class World
 	public static void Fresh(int width = 720, int height = 1280, string kurtconfig = null)
 	{
 		PlayerLoop.Reset();
+		UnityEngine.Random.InitState(1);
 		PlayerPrefs.DeleteAll();
 		Printed.Clear();
 		PlayerLoop.SetScreen(width, height);
