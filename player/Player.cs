@@ -103,6 +103,12 @@ public static class Player
 		List<string> before = Seen();
 		string sceneBefore = scene;
 		action();
+		// A scene that has just loaded gets a frame, so that what it draws is shown.
+		for( int i = 0; i < 5 && PlayerLoop.LoadedLevel != scene && !PlayerLoop.QuitRequested; i++ )
+		{
+			scene = PlayerLoop.LoadedLevel;
+			PlayerLoop.Frame();
+		}
 		scene = PlayerLoop.LoadedLevel;
 		Console.WriteLine( "scene: " + scene + (scene == sceneBefore ? "" : " (new)") );
 		List<string> after = Seen();
