@@ -23,6 +23,8 @@ public class ztestonly_cmprogresstracker : MonoBehaviour {
 	}
 
 	void Start () {
+		// The scene that held the output text is not part of these scripts.
+		if (output == null) output = gameObject.AddComponent<Text>();
 		StartCoroutine (Start2 ());
 		((object)CMProgressTracker.LevelScores).ToString();
 	}

@@ -191,9 +191,7 @@ public class MenuTests
 	{
 		World.Start("options");
 		World.Click("SFX");
-		PlayerPrefs.Reload();
-		PlayerLoop.LoadLevel("options");
-		PlayerLoop.Frames(2);
+		World.Restart("options");
 		Assert.True(World.Shows("Textures/uibuttons/20150708_speaker_0"));
 	}
 }

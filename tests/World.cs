@@ -36,6 +36,7 @@ static class World
 		PlayerLoop.Reset();
 		UnityEngine.Random.InitState(1);
 		PlayerPrefs.DeleteAll();
+		ForgetCaches();
 		Printed.Clear();
 		PlayerLoop.SetScreen(width, height);
 		Resources.Root = defaultResources;
@@ -45,6 +46,23 @@ static class World
 			File.WriteAllText(Path.Combine(dir, "kurtconfig.txt"), kurtconfig);
 			Resources.Root = dir;
 		}
+	}
+
+	/// <summary>Forgets what the game cached of PlayerPrefs, as a new run of the player would.</summary>
+	static void ForgetCaches()
+	{
+		PlayerPrefs.Reload();
+		typeof(CMProgressTracker).GetField("_LevelScores", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+	}
+
+	/// <summary>A new run of the player, with the settings and progress saved by the last.</summary>
+	public static void Restart(string scene = null)
+	{
+		PlayerLoop.Reset();
+		ForgetCaches();
+		if (scene == null) return;
+		PlayerLoop.LoadLevel(scene);
+		PlayerLoop.Frames(2);
 	}
 
 	public static string Scene => PlayerLoop.LoadedLevel;
