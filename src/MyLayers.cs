@@ -1,4 +1,10 @@
+/// <summary>
+/// Layer numbers the game uses.
+/// </summary>
 public static class MyLayers
 {
-	public static int Shadowable = 0;
+	/// <summary>
+	/// The user layer of the scenery that takes the shadow blob.
+	/// </summary>
+	public static int Shadowable = 9;
 }

@@ -17,12 +17,10 @@ public class StarfieldController : MonoBehaviour
 
 	void Start()
 	{
-		Mesh quad = GameObject.CreatePrimitive( PrimitiveType.Quad ).GetComponent<MeshFilter>().sharedMesh;
 		for( int i = 0; i < StarCount; i++ )
 		{
-			GameObject star = new GameObject( "Star" );
-			star.AddComponent<MeshFilter>().sharedMesh = quad;
-			star.AddComponent<MeshRenderer>();
+			GameObject star = GameObject.CreatePrimitive( PrimitiveType.Quad );
+			Destroy( star.GetComponent<Collider>() );
 			star.transform.SetParent( transform, false );
 			star.transform.localPosition = new Vector3( Random.Range( -Distance, Distance ), Random.Range( -Distance, Distance ), Distance );
 			star.transform.localScale = Vector3.one * Random.Range( 0.5f, 2f );

@@ -1,7 +1,23 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Destroys its object after a time to live.
+/// </summary>
 public class TTL : MonoBehaviour
 {
-	public static void Attach( GameObject go, float seconds ) { throw new NotImplementedException(); }
+	float seconds;
+
+	public static void Attach( GameObject go, float seconds )
+	{
+		go.AddComponent<TTL>().seconds = seconds;
+	}
+
+	void Update()
+	{
+		seconds -= Time.deltaTime;
+		if( seconds <= 0 )
+		{
+			Destroy( gameObject );
+		}
+	}
 }

@@ -34,7 +34,7 @@ namespace UnityEngine
         public static bool CheckSphere(Vector3 position, float radius, int layerMask)
         {
             var probe = new Vector3(radius, radius, radius);
-            return Colliders().Any(c => !c.isTrigger && (layerMask & 1 << c.gameObject.layer) != 0
+            return Colliders().Any(c => (layerMask & 1 << c.gameObject.layer) != 0
                 && Mathf.Abs(c.Center.x - position.x) < c.WorldHalf.x + probe.x
                 && Mathf.Abs(c.Center.y - position.y) < c.WorldHalf.y + probe.y
                 && Mathf.Abs(c.Center.z - position.z) < c.WorldHalf.z + probe.z);

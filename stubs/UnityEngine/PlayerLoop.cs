@@ -58,6 +58,8 @@ namespace UnityEngine
             Scripts.Clear();
             toDestroy.Clear();
             levelToLoad = null;
+            LoadedLevel = "";
+            fixedAccumulator = 0;
             QuitRequested = false;
             Time.Reset();
             Input.Reset();
