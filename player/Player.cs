@@ -48,10 +48,11 @@ public static class Player
 				Run( () => Click( rest.Substring( 0, cut ), Seconds( rest.Substring( cut + 1 ) ) ) );
 				break;
 			case "tap":
+			case "holdtap":
 				string[] xy = rest.Split( ' ' );
-				Run( () => PlayerLoop.Tap( Number( xy[0] ), Number( xy[1] ) ) );
+				Run( () => PlayerLoop.Tap( Number( xy[0] ), Number( xy[1] ), xy.Length > 2 ? Seconds( xy[2] ) : 0 ) );
 				break;
-			default: Console.WriteLine( "? commands: key K, hold K SECONDS, click TEXT, holdclick TEXT SECONDS, tap X Y, wait SECONDS, show, quit" ); break;
+			default: Console.WriteLine( "? commands: key K, hold K SECONDS, click TEXT, holdclick TEXT SECONDS, tap X Y, holdtap X Y SECONDS, wait SECONDS, show, quit" ); break;
 			}
 		}
 		if( PlayerLoop.QuitRequested )

@@ -19,16 +19,21 @@ namespace UnityEngine
         static IEnumerable<Collider> Colliders() =>
             PlayerLoop.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.Live);
 
-        static bool Overlap(Collider a, Collider b, out Vector3 push)
+        /// <summary>Boxes closer than this touch, so a body resting on another stays in contact.</summary>
+        const float Skin = 0.01f;
+
+        /// <summary>
+        /// Whether the boxes touch; normal is the axis of least overlap, pointing from b to a, and
+        /// depth how far a must move along it to clear b.
+        /// </summary>
+        static bool Overlap(Collider a, Collider b, out Vector3 normal, out float depth)
         {
             Vector3 d = a.Center - b.Center, ha = a.WorldHalf, hb = b.WorldHalf;
             float px = ha.x + hb.x - Mathf.Abs(d.x), py = ha.y + hb.y - Mathf.Abs(d.y), pz = ha.z + hb.z - Mathf.Abs(d.z);
-            push = Vector3.zero;
-            if (px <= 0 || py <= 0 || pz <= 0) return false;
-            if (px <= py && px <= pz) push.x = px * Mathf.Sign(d.x);
-            else if (py <= pz) push.y = py * Mathf.Sign(d.y);
-            else push.z = pz * Mathf.Sign(d.z);
-            return true;
+            depth = Mathf.Min(px, Mathf.Min(py, pz));
+            normal = depth == px ? new Vector3(Mathf.Sign(d.x), 0, 0) : depth == py ? new Vector3(0, Mathf.Sign(d.y), 0) : new Vector3(0, 0, Mathf.Sign(d.z));
+            depth = Mathf.Max(0, depth);
+            return px > -Skin && py > -Skin && pz > -Skin;
         }
 
         public static bool CheckSphere(Vector3 position, float radius, int layerMask)
@@ -52,7 +57,7 @@ namespace UnityEngine
                 foreach (Collider b in all)
                 {
                     Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if (ra == rb || !a.Live || !b.Live || now.Contains((b, a)) || !Overlap(a, b, out Vector3 push)) continue;
+                    if (ra == rb || !a.Live || !b.Live || now.Contains((b, a)) || !Overlap(a, b, out Vector3 n, out float depth)) continue;
                     now.Add((a, b));
                     bool first = !touching.Contains((a, b)) && !touching.Contains((b, a));
                     if (a.isTrigger || b.isTrigger)
@@ -66,9 +71,8 @@ namespace UnityEngine
                     }
                     Vector3 relative = ra.velocity - (rb ? rb.velocity : Vector3.zero);
                     bool bMoves = rb && !rb.isKinematic;
-                    ra.transform.position += bMoves ? push * 0.5f : push;
-                    if (bMoves) rb.transform.position -= push * 0.5f;
-                    Vector3 n = push.normalized;
+                    ra.transform.position += n * (bMoves ? depth * 0.5f : depth);
+                    if (bMoves) rb.transform.position -= n * depth * 0.5f;
                     float into = Vector3.Dot(ra.velocity, n);
                     if (into < 0) ra.velocity -= n * into;
                     if (bMoves && Vector3.Dot(rb.velocity, n) > 0) rb.velocity -= n * Vector3.Dot(rb.velocity, n);
