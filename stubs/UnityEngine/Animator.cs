@@ -15,7 +15,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => floats[name] = value;
         public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0;
         public void SetTrigger(string name) => triggers.Add(name);
-        public bool IsTriggered(string name) => triggers.Contains(name);
 
         void Update()
         {

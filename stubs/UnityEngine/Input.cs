@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: keys and mouse as the host pressed them; down and up last one frame.
+// Stand-in for the Unity engine: keys and mouse as the host pressed them; a press is down for one frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,39 +7,30 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> pendingDown = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> pendingUp = new HashSet<KeyCode>();
         internal static Vector2? pendingMouse;
         internal static bool pendingRelease;
-        static bool mouseHeld, mouseDown, mouseUp;
+        static bool mouseHeld, mouseDown;
 
         public static Vector3 mousePosition { get; private set; }
         public static Touch[] touches => new Touch[0];
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
         public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-        public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
 
         internal static void BeginFrame()
         {
             down.Clear();
-            up.Clear();
-            foreach (KeyCode k in pendingUp)
-                if (held.Remove(k)) up.Add(k);
+            foreach (KeyCode k in pendingUp) held.Remove(k);
             foreach (KeyCode k in pendingDown)
                 if (held.Add(k)) down.Add(k);
             pendingDown.Clear();
             pendingUp.Clear();
-            mouseDown = mouseUp = false;
-            if (pendingRelease && mouseHeld)
-            {
-                mouseHeld = false;
-                mouseUp = true;
-            }
+            mouseDown = false;
+            if (pendingRelease) mouseHeld = false;
             pendingRelease = false;
             if (pendingMouse is Vector2 p)
             {
@@ -54,11 +45,10 @@ namespace UnityEngine
         {
             held.Clear();
             down.Clear();
-            up.Clear();
             pendingDown.Clear();
             pendingUp.Clear();
             pendingMouse = null;
-            pendingRelease = mouseHeld = mouseDown = mouseUp = false;
+            pendingRelease = mouseHeld = mouseDown = false;
         }
     }
 }

@@ -77,8 +77,8 @@ namespace UnityEngine
                     if (into < 0) ra.velocity -= n * into;
                     if (bMoves && Vector3.Dot(rb.velocity, n) > 0) rb.velocity -= n * Vector3.Dot(rb.velocity, n);
                     string message = first ? "OnCollisionEnter" : "OnCollisionStay";
-                    Tell(a.gameObject, message, new Collision { gameObject = b.gameObject, collider = b, relativeVelocity = relative });
-                    Tell(b.gameObject, message, new Collision { gameObject = a.gameObject, collider = a, relativeVelocity = -relative });
+                    Tell(a.gameObject, message, new Collision { gameObject = b.gameObject, relativeVelocity = relative });
+                    Tell(b.gameObject, message, new Collision { gameObject = a.gameObject, relativeVelocity = -relative });
                 }
             touching = now;
         }

@@ -7,8 +7,6 @@ namespace UnityEngine
 
         public static void InitState(int seed) => rng = new System.Random(seed);
 
-        public static float value => (float)rng.NextDouble();
-
         // The float form includes max; the int form excludes it.
         public static float Range(float min, float max) => min + (float)(rng.Next(0, (1 << 24) + 1) / (double)(1 << 24)) * (max - min);
 

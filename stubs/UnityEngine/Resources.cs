@@ -103,7 +103,10 @@ namespace UnityEngine
                     case "tag": go.tag = p.Value.GetString(); break;
                     case "primitive": Primitives.Build(go, Enum.Parse<PrimitiveType>(p.Value.GetString())); break;
                     case "position": go.transform.localPosition = (Vector3)Value(p.Value, typeof(Vector3)); break;
-                    case "rotation": go.transform.localRotation = Quaternion.Euler((Vector3)Value(p.Value, typeof(Vector3))); break;
+                    case "rotation":
+                        var euler = (Vector3)Value(p.Value, typeof(Vector3));
+                        go.transform.localRotation = Quaternion.Euler(euler.x, euler.y, euler.z);
+                        break;
                     case "scale": go.transform.localScale = (Vector3)Value(p.Value, typeof(Vector3)); break;
                     case "children":
                         foreach (JsonElement c in p.Value.EnumerateArray()) Prefab(c, go.transform);

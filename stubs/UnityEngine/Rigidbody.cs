@@ -3,25 +3,23 @@ namespace UnityEngine
 {
     public class Rigidbody : Component
     {
+        const float AngularDrag = 0.05f;
+
         Vector3 force, torque;
         float restTime;
 
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
         public float mass { get; set; } = 1;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
         public RigidbodyConstraints constraints { get; set; }
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
 
         internal bool sleeping;
 
         public bool IsSleeping() => sleeping;
         public void WakeUp() { sleeping = false; restTime = 0; }
-        public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
+        void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
 
         public void AddForce(Vector3 f)
         {
@@ -33,12 +31,6 @@ namespace UnityEngine
         {
             AddForce(f);
             torque += Vector3.Cross(at - transform.position, f);
-        }
-
-        public void AddTorque(Vector3 t)
-        {
-            torque += t;
-            WakeUp();
         }
 
         internal override void Wake()
@@ -55,8 +47,7 @@ namespace UnityEngine
                 return;
             }
             Vector3 v = velocity + (force / mass + (useGravity ? Physics.gravity : Vector3.zero)) * dt;
-            v *= Mathf.Clamp01(1 - drag * dt);
-            Vector3 w = (angularVelocity + torque / mass * dt) * Mathf.Clamp01(1 - angularDrag * dt);
+            Vector3 w = (angularVelocity + torque / mass * dt) * (1 - AngularDrag * dt);
             force = torque = Vector3.zero;
             velocity = Frozen(v, 2);
             angularVelocity = Frozen(w, 16);

@@ -8,7 +8,6 @@ namespace UnityEngine
 
         public static float timeScale { get; set; } = 1;
         public static float deltaTime => fixedStepping ? PlayerLoop.FixedTime : frameDelta * timeScale;
-        public static float fixedDeltaTime => PlayerLoop.FixedTime;
         public static float unscaledDeltaTime => frameDelta;
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }

@@ -36,11 +36,8 @@ namespace UnityEngine
             set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 
@@ -80,12 +77,6 @@ namespace UnityEngine
             }
             return t;
         }
-
-        public void Translate(Vector3 v) => position += rotation * v;
-
-        public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
-
-        public void LookAt(Vector3 target) => rotation = Quaternion.LookRotation(target - position);
 
         public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
 
