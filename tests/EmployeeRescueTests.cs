@@ -122,7 +122,7 @@ public class EmployeeRescueTests
 		Assert.True(World.Appears("RETURN\nTO BASE", 1));
 		World.Wait(1);
 		Transform block = STATE.goLevel.transform.Find("Fixed").Cast<Transform>()
-			.First(t => t.tag == "landable" && t.position.x > rc.xLeftLimit && t.position.x < rc.xRightLimit);
+			.First(t => t.gameObject.tag == "landable" && t.position.x > rc.xLeftLimit && t.position.x < rc.xRightLimit);
 		Assert.Equal(Color.gray, block.GetChild(0).GetComponent<Renderer>().material.color);
 
 		LandAt(STATE.SpaceTaxiHomeLeftX, STATE.SpaceTaxiHomeRightX, STATE.goPlayer.transform.position.y + 50);
