@@ -43,11 +43,11 @@ namespace UnityEngine
             if (template) return;
             foreach (Component c in components.ToList())
             {
-                if (active) c.Wake();
-                else if (c is MonoBehaviour mb)
+                if (active && !c.awoken) c.Wake();
+                else if (c is MonoBehaviour mb && mb.enabled)
                 {
-                    mb.StopAllCoroutines();
-                    if (mb.enabled) mb.Send("OnDisable");
+                    if (!active) mb.StopAllCoroutines();
+                    mb.Send(active ? "OnEnable" : "OnDisable");
                 }
             }
             foreach (Transform child in transform.children.ToList())
