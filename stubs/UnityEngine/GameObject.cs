@@ -43,12 +43,9 @@ namespace UnityEngine
             if (template) return;
             foreach (Component c in components.ToList())
             {
+                if (!active && c is MonoBehaviour stopped) stopped.StopAllCoroutines();
                 if (active && !c.awoken) c.Wake();
-                else if (c is MonoBehaviour mb && mb.enabled)
-                {
-                    if (!active) mb.StopAllCoroutines();
-                    mb.Send(active ? "OnEnable" : "OnDisable");
-                }
+                else if (c is MonoBehaviour mb && mb.enabled) mb.Send(active ? "OnEnable" : "OnDisable");
             }
             foreach (Transform child in transform.children.ToList())
                 if (child.gameObject.activeSelf) child.gameObject.ActivationChanged(active);
