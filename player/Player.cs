@@ -148,7 +148,8 @@ public static class Player
 		}
 		if( Camera.main != null )
 		{
-			Console.WriteLine( "  camera  at " + Camera.main.transform.position );
+			float roll = Mathf.DeltaAngle( 0, Camera.main.transform.rotation.eulerAngles.z );
+			Console.WriteLine( string.Format( "  camera  at {0} rolled {1:0}", Camera.main.transform.position, roll ) );
 		}
 	}
 }
