@@ -1,20 +1,9 @@
-// Stand-in for the Unity engine: a curve of keys, evaluated by straight lines between them.
+// Stand-in for the Unity engine: a curve. Its keys come only from scenes, which are not here, and a
+// curve without keys evaluates to 0, as in Unity.
 namespace UnityEngine
 {
     public class AnimationCurve
     {
-        public Keyframe[] keys = new Keyframe[0];
-
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-
-        public float Evaluate(float time)
-        {
-            if (keys.Length == 0) return 0;
-            if (time <= keys[0].time) return keys[0].value;
-            for (int i = 1; i < keys.Length; i++)
-                if (time <= keys[i].time)
-                    return Mathf.Lerp(keys[i - 1].value, keys[i].value, (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time));
-            return keys[keys.Length - 1].value;
-        }
+        public float Evaluate(float time) => 0;
     }
 }

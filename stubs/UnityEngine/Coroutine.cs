@@ -6,14 +6,12 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly IEnumerator routine;
-        internal readonly MonoBehaviour owner;
         internal bool done;
         object waitingFor;
         float resumeAt;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        internal Coroutine(IEnumerator routine)
         {
-            this.owner = owner;
             this.routine = routine;
         }
 
