@@ -75,7 +75,7 @@ public static class Player
 	static void Key( string name, int frames )
 	{
 		KeyCode key;
-		if( Enum.TryParse( name, true, out key ) )
+		if( Enum.TryParse( name, true, out key ) && !int.TryParse( name, out _ ) )
 		{
 			PlayerLoop.Key( key, frames );
 		}

@@ -170,11 +170,11 @@ public class CMLevelChooser : MonoBehaviour
             }
         }
 
+        LevelIsPlayable = false; // if cursor points to a level we havent yet got access to, then no play
+
         if (canAccessWorld)
         {
             GUI.color = Color.white;
-
-            LevelIsPlayable = false; // if cursor points to a level we havent yet got access to, then no play
 
             CMLevelScore lastLevelScore = null;
 

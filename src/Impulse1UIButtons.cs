@@ -48,7 +48,8 @@ public class Impulse1UIButtons : MonoBehaviour
 		Vector2 p = Input.mousePosition;
 		p.y = Screen.height - p.y;
 		bool held = Input.GetMouseButton( 0 );
-		LookAway.IsLookingAway = Input.GetKey( KeyCode.L ) || (held && r_Radar.Contains( p ));
+		bool bombs = STATE.combatControlType == CombatControlType.BOMBS;
+		LookAway.IsLookingAway = Input.GetKey( KeyCode.L ) || (held && r_Radar.Contains( p ) && !(bombs && r_fire.Contains( p )));
 
 		if( STATE.impulse1ControlType == Impulse1ControlType.DUAL_BUTTONS )
 		{
@@ -80,7 +81,7 @@ public class Impulse1UIButtons : MonoBehaviour
 				}
 			}
 		}
-		if( STATE.combatControlType == CombatControlType.BOMBS
+		if( bombs && Time.timeScale > 0
 		&&  (Input.GetKeyDown( KeyCode.Space ) || (Input.GetMouseButtonDown( 0 ) && r_fire.Contains( p ))) )
 		{
 			CommandFire = true;

@@ -29,7 +29,7 @@ public class SpaceTaxiGameController : MonoBehaviour
 		if( STATE.YouAreLanded != wasLanded )
 		{
 			wasLanded = STATE.YouAreLanded;
-			if( !RescueeFactory.EverybodyHasBeenRescued && STATE.AVS != null )
+			if( !RescueeFactory.EverybodyHasBeenRescued && STATE.AVS != null && !IsOverHomePad() )
 			{
 				AUDIO.PlayRandom( wasLanded ? STATE.AVS.LandedReadyToPickUp : STATE.AVS.LoadingInterrupted );
 			}

@@ -58,6 +58,9 @@ public class CombatTests
 		Assert.True(bomb);
 		World.Wait(0.2f);
 		Assert.False(bomb);
+		PlayerLoop.Key(KeyCode.Escape);
+		PlayerLoop.Key(KeyCode.Space);
+		Assert.Null(Object.FindObjectOfType<Ballistic>());
 	}
 
 	[Fact]

@@ -64,10 +64,16 @@ public class CriticalMassTests
 		World.Click("1:SHEDIT:Shedit Canyon");
 		PlayerLoop.Key(KeyCode.Return);
 		Assert.Equal("criticalmass_chooselevel", World.Scene);
+		PlayerLoop.Key(KeyCode.UpArrow);
+		Assert.True(World.Shows("PLAY!"));
 		PlayerLoop.Key(KeyCode.RightArrow);
 		Assert.Equal(1, CMGlobals.WorldCursor);
 		Assert.True(World.ShowsPart("WORLD LOCKED"));
+		Assert.False(World.Shows("PLAY!"));
+		PlayerLoop.Key(KeyCode.Return);
+		Assert.Equal("criticalmass_chooselevel", World.Scene);
 		World.Click("World 1\nAltair");
+		World.Wait(0.5f);
 		World.Click("0:CREATE:Sine Valley");
 		World.Click("0:CREATE:Sine Valley");
 		Assert.Equal("criticalmass_playing", World.Scene);

@@ -106,6 +106,7 @@ public class EmployeeRescueTests
 		Assert.True(World.Shows("* LANDED *"));
 		Assert.True(World.Shows("Employees:\n0 - 1"));
 		Assert.True(STATE.YouAreLanded);
+		Assert.DoesNotContain("sound once Voices/FEMALE/landed_ready_to_pick_up", World.Printed);
 		float y = STATE.goPlayer.transform.position.y;
 		PlayerLoop.Key(KeyCode.UpArrow, 60);
 		Assert.False(STATE.YouAreLanded);
@@ -115,6 +116,7 @@ public class EmployeeRescueTests
 		RescueeController rc = RescueeFactory.MasterRescueeList[0];
 		LandAt(rc.xLeftLimit, rc.xRightLimit, rc.transform.position.y);
 		Assert.True(STATE.YouAreLanded);
+		Assert.Contains("sound once Voices/FEMALE/landed_ready_to_pick_up", World.Printed);
 		for (int i = 0; i < 360 && rc; i++) PlayerLoop.Frame();
 		Assert.False(rc);
 		World.Wait(0.5f);

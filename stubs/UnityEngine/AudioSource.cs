@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: a sound source; no sound is made, isPlaying follows Play and Stop.
+// Stand-in for the Unity engine: a sound source; no sound is made, isPlaying follows Play and Stop,
+// a one-shot is printed.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -11,6 +12,6 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
 
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => PlayerLoop.Print("sound once " + (clip ? clip.name : "(no clip)"));
     }
 }
