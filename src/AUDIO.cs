@@ -66,7 +66,7 @@ public class AUDIO
         // returned GameObject is never null.
         if (SETTINGS.EnableSFX)
         {
-            osou.azz.volume = SETTINGS.SFXVolume;
+            osou.azz.volume *= SETTINGS.SFXVolume;
             osou.azz.Play();
         }
 

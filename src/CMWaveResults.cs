@@ -5,20 +5,22 @@ public class CMWaveResults : MonoBehaviour {
 	
 	
 	public string reason;
+	public bool completed;
 	bool[] awardedAwards;
 
 	
 	/// <summary>
 	/// The array is sized 3 and indexed by casting CMStarAwardType, so it assumes the three awards
-	/// are numbered 0 to 2. Completion is always granted; the menu loads after two seconds.
+	/// are numbered 0 to 2. Awards are granted only for a completed wave; the menu loads after two
+	/// seconds.
 	/// </summary>
 	IEnumerator Start ()
 	{
 		awardedAwards = new bool[3];
-		awardedAwards[ (int) CMStarAwardType.COMPLETION] = true;
-		if (CMGlobals.PlayerShipHitCount == 0)
+		awardedAwards[ (int) CMStarAwardType.COMPLETION] = completed;
+		if (completed && CMGlobals.PlayerShipHitCount == 0)
 			awardedAwards[ (int) CMStarAwardType.NO_BUMP_PLAYER] = true;
-		if (CMGlobals.PayloadHitCount == 0)
+		if (completed && CMGlobals.PayloadHitCount == 0)
 			awardedAwards[ (int) CMStarAwardType.NO_BUMP_PAYLOAD] = true;
 		
 		yield return new WaitForSeconds(2);

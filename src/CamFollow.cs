@@ -146,9 +146,9 @@ public class CamFollow : CamControllerGeneric
                 ox = offset;
             }
 
-            // Exponential smoothing: each step moves snappiness of the way to the target, then
-            // LookAwayOffset is added on top.
-            transform.position = LookAway.LookAwayOffset +(snappiness * (follow_me.position + ox) + (1.0f - snappiness) * transform.position);
+            // Exponential smoothing: each step moves snappiness of the way to the target, which
+            // includes LookAwayOffset.
+            transform.position = snappiness * (follow_me.position + ox + LookAway.LookAwayOffset) + (1.0f - snappiness) * transform.position;
 
             //follow the ship's z rotation
             if (!SETTINGS.EnableCameraAnchor)

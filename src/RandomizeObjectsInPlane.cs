@@ -27,7 +27,8 @@ public class RandomizeObjectsInPlane : MonoBehaviour
         float xs=transform.localScale.x*10;
         float ys=transform.localScale.y*10;
 
-        for(int k=0;k<Random.Range(MinAndMaxCount.x,MinAndMaxCount.y);k++)
+        float count=Random.Range(MinAndMaxCount.x,MinAndMaxCount.y);
+        for(int k=0;k<count;k++)
         {
             Vector3 p1=new Vector3(
                 Random.Range(-xs/2,xs/2),

@@ -14,6 +14,7 @@ public class WarningIndicatorController : MonoBehaviour {
     /// Static, so every instance shares one warning flag.
     /// </summary>
     private static bool warning1 = false;
+    private float howSoon;
 
     // Use this for initialization
     void Awake()
@@ -37,6 +38,11 @@ public class WarningIndicatorController : MonoBehaviour {
         if (w && !warning1)
         {
             whichButton = UnityEngine.Random.Range(0, t2d_buttons.Count);
+            // Each warning rolls its threshold once: 5 to 99 s, or 15 to 99 on difficulty 0.
+            howSoon = UnityEngine.Random.Range(5, 100);
+
+            if ((int)SETTINGS.Impulse1Difficulty == 0)
+                howSoon = UnityEngine.Random.Range(15, 100);
             StartCoroutine(WarningSequenceText());
         }
         warning1 = w;
@@ -83,14 +89,6 @@ public class WarningIndicatorController : MonoBehaviour {
         if (warning1)
         {
             STATE.WarningTimerTime += Time.deltaTime;
-            // A fresh threshold is rolled every frame (5 to 99 s, or 15 to 99 on difficulty 0), so
-            // the ship blows up on the first frame the timer beats any roll, usually soon after
-            // the low end.
-            float howSoon = UnityEngine.Random.Range(5, 100);
-
-            if ((int)SETTINGS.Impulse1Difficulty == 0)
-                howSoon = UnityEngine.Random.Range(15, 100);
-
             if (STATE.WarningTimerTime > howSoon)
             {
                 STATE.YouExplode();

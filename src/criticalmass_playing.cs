@@ -142,7 +142,7 @@ public class criticalmass_playing : MonoBehaviour {
 	
 	
 	
-	public void WaveHasEnded(string reason)
+	public void WaveHasEnded(string reason, bool completed = true)
 	{
 		// Only the first call does anything; later calls are ignored once the results component
 		// exists.
@@ -159,18 +159,22 @@ public class criticalmass_playing : MonoBehaviour {
 			
 			cmwr = gameObject.AddComponent<CMWaveResults>();
 			cmwr.reason = reason;
+			cmwr.completed = completed;
 			
 			CMGlobals.cmpc.enabled = false;
 
 			
-			// This marks the level completed even for an out-of-bounds ending.
-			CMLevelScore cmls = CMGlobals.LevelChoice.score(CMGlobals.WorldCursor);
-			
-			cmls.Completed = true;
-			if (CMGlobals.PlayerShipHitCount == 0)
-				cmls.NoBumpPlayer = true;
-			if (CMGlobals.PayloadHitCount == 0)
-				cmls.NoBumpPayload = true;
+			// Only a completed wave marks the level's score; an out-of-bounds ending leaves it.
+			if (completed)
+			{
+				CMLevelScore cmls = CMGlobals.LevelChoice.score(CMGlobals.WorldCursor);
+				
+				cmls.Completed = true;
+				if (CMGlobals.PlayerShipHitCount == 0)
+					cmls.NoBumpPlayer = true;
+				if (CMGlobals.PayloadHitCount == 0)
+					cmls.NoBumpPayload = true;
+			}
 			
 			CMProgressTracker.Save();
 			
@@ -201,7 +205,7 @@ public class criticalmass_playing : MonoBehaviour {
 			// Going out of bounds undoes this wave's increment, so replaying keeps the same level
 			// number.
 			CMGlobals.CampaignWaveNumber--;
-			WaveHasEnded("Out Of Bounds!");
+			WaveHasEnded("Out Of Bounds!", false);
 		}
 	}
 }

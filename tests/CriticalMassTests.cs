@@ -141,8 +141,8 @@ public class CriticalMassTests
 		CMGlobals.cmpc.transform.position = new Vector3(0, 250, 0);
 		World.Wait(0.1f);
 		Assert.True(World.Shows("Out Of Bounds!"));
-		Assert.False(CMGlobals.LevelChoice.score(0).NoBumpPlayer);
-		Assert.True(CMGlobals.LevelChoice.score(0).NoBumpPayload);
+		Assert.False(CMGlobals.LevelChoice.score(0).Completed);
+		Assert.DoesNotContain(PlayerLoop.Drawn, d => d.Kind == "texture" && d.Color == Color.yellow);
 		Assert.Equal(0, CMGlobals.CampaignWaveNumber);
 	}
 

@@ -176,7 +176,9 @@ public class EmployeeRescueTests
 	public void AWarningLeftTooLongExplodesTheShip()
 	{
 		World.Start("impulse1_playing", setup: Casual);
+		Random.InitState(1);
 		STATE.SetWicWarning(true);
+		STATE.WarningTimerTime = 30;
 		World.Wait(1);
 		Assert.False(STATE.YouAreDead);
 		STATE.WarningTimerTime = 100;

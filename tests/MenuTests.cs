@@ -79,6 +79,8 @@ public class MenuTests
 		Assert.DoesNotContain(World.Printed, p => p.StartsWith("OpenURL"));
 		World.Wait(1);
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.fenvolix.impulse1", World.Printed);
+		PlayerLoop.Key(KeyCode.E);
+		Assert.Contains("Sounds/tink_230hz_77ms volume 0.04", PlayerLoop.Sounds());
 		PlayerLoop.Key(KeyCode.H);
 		Assert.Equal("impulse1_highscores", World.Scene);
 
