@@ -176,7 +176,7 @@ public class EmployeeRescueTests
 	public void AWarningLeftTooLongExplodesTheShip()
 	{
 		World.Start("impulse1_playing", setup: Casual);
-		Random.InitState(1);
+		Random.InitState(1);	// a seed whose one roll of the threshold is above 31 s
 		STATE.SetWicWarning(true);
 		STATE.WarningTimerTime = 30;
 		World.Wait(1);
