@@ -99,7 +99,7 @@ public class AUDIO
             foreach(string s in sounds.Keys)
             {
                 onesound osou = sounds[s];
-                if (null != osou.azz && (bool)osou.azz)
+                if (null != osou.azz && osou.azz)
                 {
                     GameObject.Destroy(osou.azz.gameObject);
                 }
@@ -204,7 +204,7 @@ public class AUDIO
         {
             // The int overload of Range excludes the max, so idx is 0..Length-1.
             int idx = UnityEngine.Random.Range(0, acs.Length);
-            if (null != acs[idx] && (bool)acs[idx])
+            if (null != acs[idx] && acs[idx])
             {
                 // A one-shot at the world origin, separate from the cached sources.
                 AudioSource.PlayClipAtPoint(acs[idx], Vector3.zero);

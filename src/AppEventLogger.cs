@@ -21,7 +21,7 @@ public class AppEventLogger : MonoBehaviour
     {
         // Recreated if missing or destroyed, and kept across scene loads so a running request
         // coroutine is not stopped by a scene change.
-        if (null == ael || !(bool)ael)
+        if (null == ael || !ael)
         {
             ael = new UnityEngine.GameObject("AppEventLogger").AddComponent<AppEventLogger>();
             DontDestroyOnLoad(ael.gameObject);

@@ -70,13 +70,13 @@ public class CMLevelController : MonoBehaviour
 			// -cos*10, so it sits at y≈-10 at x=0 and y≈+10 at both ends: a valley.
 			for (int xx = -metaL; xx <= metaL; xx++)
 			{
-				float xpi = (float)xx * Mathf.PI / metaL;
+				float xpi = xx * Mathf.PI / metaL;
 
 				GameObject cubi = GameObject.CreatePrimitive(PrimitiveType.Cube);
 
 				cubi.transform.position =
 					Vector3.down * (Mathf.Cos(xpi) * 10f + Random.Range(-0.2f, 0.2f)) +
-					Vector3.right * (float)xx;
+					Vector3.right * xx;
 
 				// Even and odd columns get different depths (1.5 or 2).
 				float gg = ((xx & 1) == 0) ? 1.5f : 2f;
@@ -201,7 +201,7 @@ public class CMLevelController : MonoBehaviour
 			{
 				Material m = new Material(d);
 
-				m.color = Color.Lerp(c0, c1, (float)i / (float)N);
+				m.color = Color.Lerp(c0, c1, (float)i / N);
 
 				forestMaterials.Add(m);
 			}

@@ -100,7 +100,7 @@ public class CamFollow : CamControllerGeneric
 
         Transform follow_me = null;
 
-        if ((bool)STATE.goPlayer)
+        if (STATE.goPlayer)
         {
             follow_me = STATE.goPlayer.transform;
         }
@@ -183,9 +183,9 @@ public class CamFollow : CamControllerGeneric
             // The amplitude is random * ShakeAmount * remaining / original, e.g. halfway through a
             // shake of amount 2 it is at most 1.
             transform.position = transform.position + 
-                                    new Vector3((float)(SignX ? -1 : 1) * ((UnityEngine.Random.Range(0.0f, 1.0f)) * ShakeTimer *
+                                    new Vector3((SignX ? -1 : 1) * ((UnityEngine.Random.Range(0.0f, 1.0f)) * ShakeTimer *
                                       ShakeAmount) / ShakeTimerOriginal,
-                                      (float)(SignY ? -1 : 1) * ((UnityEngine.Random.Range(0.0f, 1.0f)) * ShakeTimer *
+                                      (SignY ? -1 : 1) * ((UnityEngine.Random.Range(0.0f, 1.0f)) * ShakeTimer *
                                       ShakeAmount) / ShakeTimerOriginal, 0.0f);
         }
     }

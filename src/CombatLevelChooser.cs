@@ -34,7 +34,7 @@ public class CombatLevelChooser : MonoBehaviour
             // Prefabs without an adaptor are logged and left out, so list indexes can differ from
             // the loaded array.
             CombatLevelAdaptor cla = goLevelLoad.GetComponent<CombatLevelAdaptor>();
-            if ((bool)cla)
+            if (cla)
             {
                 levelAdaptors.Add(cla);
             }

@@ -39,7 +39,7 @@ public class RandomizeObjectsInPlane : MonoBehaviour
             go.transform.SetParent(this.gameObject.transform);
             go.transform.localPosition=p1;
             // Random whole-degree spin about local z.
-            go.transform.localRotation=Quaternion.Euler(0,0,(int)UnityEngine.Random.Range(0,360));
+            go.transform.localRotation=Quaternion.Euler(0,0,UnityEngine.Random.Range(0,360));
         }
     }
 }

@@ -297,14 +297,14 @@ public static class SETTINGS
 		EngineCount = 1;
 		LevelType = STATE.LEVELTYPE.GENERATED_SPACE_TAXI;
 		ShipType = STATE.SHIPTYPE.SINGLE_ENGINE_GIMBALLED;
-		ShipGimbalNumber = (int) 0;
+		ShipGimbalNumber = 0;
 	}
 	public static void Select2Engine()
 	{
 		EngineCount = 2;
 		LevelType = STATE.LEVELTYPE.GENERATED_SPACE_TAXI;
 		ShipType = STATE.SHIPTYPE.TWIN_ENGINE_FIXED_ROTATION_FREE;
-		ShipFixedNumber = (int) 0;
+		ShipFixedNumber = 0;
 	}
 
 	public static Impulse1DifficultyType Impulse1Difficulty {

@@ -179,7 +179,7 @@ public AudioClip ac_final_blast;
 			GUI.skin = myskin;
 			GUI.color = Color.green;
 			GUI.matrix = Matrix4x4.identity;
-				float whRatio = ((float)Screen.height / (float)Screen.width);
+				float whRatio = ((float)Screen.height / Screen.width);
 				Vector2 factors = Vector2.one;
 				// Narrower aspect ratios compress the text vertically. The 1.4 check runs last and
 				// wins.

@@ -148,7 +148,7 @@ private void OnGUI() {
 		// Button clicks are ignored for the first second so a held tap from gameplay cannot
 		// trigger them.
 		if( age >= 1 ) {
-			bool kickup = (int)SETTINGS.Impulse1Difficulty < (int)Impulse1DifficultyType.INSANE;
+			bool kickup = SETTINGS.Impulse1Difficulty < Impulse1DifficultyType.INSANE;
 			if(  GUI.Button(r, "HIGH\nSCORES", OurStyles.BUTTONBASE(fontButton))  ) {
 				AUDIO.PlayAccept();
 				Application.LoadLevel("impulse1_highscores");

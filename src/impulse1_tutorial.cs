@@ -81,7 +81,7 @@ private IEnumerator OneFingerLeftRight(Func<bool> keepGoing) {
 		float lateralDistance = etime * Screen.width + Screen.width * screenLateralFraction * 0.5f;
 		oneFingerPos = Vector2.right * ( Mathf.PingPong(lateralDistance, Screen.width * screenLateralFraction) - Screen.width * screenLateralFraction * 0.5f );
 		oneFingerPos += oneFingerCenter;
-		oneFingerPos += Vector2.up * (float)Screen.height * oneFingerMid;
+		oneFingerPos += Vector2.up * Screen.height * oneFingerMid;
 		yield return null;
 		etime += Time.deltaTime;
 		}
@@ -93,15 +93,15 @@ private IEnumerator OneFingerUpDown(Func<bool> keepGoing) {
 		// takes 1 s.
 		float delta = oneFingerLow - oneFingerHigh;
 		float distance = etime * delta;
-		oneFingerPos = Vector2.up * (float)Screen.height * ( oneFingerHigh + Mathf.PingPong(distance, delta) );
+		oneFingerPos = Vector2.up * Screen.height * ( oneFingerHigh + Mathf.PingPong(distance, delta) );
 		oneFingerPos += oneFingerCenter;
 		yield return null;
 		etime += Time.deltaTime;
 		}
 	}
 private IEnumerator SequenceOneEngine() {
-	oneFingerCenter = Vector2.right * (float)Screen.width * 0.45f;
-	oneFingerPos = Vector2.up * (float)Screen.height * oneFingerOff;
+	oneFingerCenter = Vector2.right * Screen.width * 0.45f;
+	oneFingerPos = Vector2.up * Screen.height * oneFingerOff;
 	oneFingerPos += oneFingerCenter;
 	yield return null;
 	
@@ -111,7 +111,7 @@ private IEnumerator SequenceOneEngine() {
 	float etime = 0;
 	while(etime < ThumbsMoveUpTime) {
 		float fraction = etime / ThumbsMoveUpTime;
-		oneFingerPos = Vector2.up * (float)Screen.height * Mathf.Lerp(oneFingerOff, oneFingerMid, fraction);
+		oneFingerPos = Vector2.up * Screen.height * Mathf.Lerp(oneFingerOff, oneFingerMid, fraction);
 		oneFingerPos += oneFingerCenter;
 		yield return null;
 		etime += Time.deltaTime;
@@ -143,7 +143,7 @@ private IEnumerator SequenceOneEngine() {
 	etime = 0;
 	while(etime < ThumbsMoveUpTime) {
 		float fraction = etime / ThumbsMoveUpTime;
-		oneFingerPos = Vector2.up * (float)Screen.height * Mathf.Lerp(oneFingerMid, oneFingerOff, fraction);
+		oneFingerPos = Vector2.up * Screen.height * Mathf.Lerp(oneFingerMid, oneFingerOff, fraction);
 		oneFingerPos += oneFingerCenter;
 		yield return null;
 		etime += Time.deltaTime;

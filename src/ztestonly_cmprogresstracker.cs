@@ -26,6 +26,6 @@ public class ztestonly_cmprogresstracker : MonoBehaviour {
 		// The scene that held the output text is not part of these scripts.
 		if (output == null) output = gameObject.AddComponent<Text>();
 		StartCoroutine (Start2 ());
-		((object)CMProgressTracker.LevelScores).ToString();
+		CMProgressTracker.LevelScores.ToString();
 	}
 }
