@@ -21,7 +21,7 @@ public static class CMGlobals
     /// </summary>
     public static string WorldName(int worldNumber)
     {
-        string[] s = new string[5] { "Altair", "Betelgeuse", "Capella", "Denebola", "Eridani" };
+        string[] s = new string[CMMaxWorlds] { "Altair", "Betelgeuse", "Capella", "Denebola", "Eridani" };
         return s[worldNumber];
     }
 

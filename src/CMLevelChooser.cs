@@ -89,7 +89,7 @@ public class CMLevelChooser : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.RightArrow))
         {
             // Worlds run from 0 to 4, matching the five world tiles drawn in OnGUI.
-            if (CMGlobals.WorldCursor < 4)
+            if (CMGlobals.WorldCursor < CMGlobals.CMMaxWorlds - 1)
                 CMGlobals.WorldCursor++;
         }
 
@@ -145,9 +145,9 @@ public class CMLevelChooser : MonoBehaviour
         if (CMGlobals.WorldCursor > 0)
             canAccessWorld = CMProgressTracker.CheckEnoughStarsToUnlockNextWorld(CMGlobals.WorldCursor -1);
 
-        for (int wn = 0; wn < 5; wn++)
+        for (int wn = 0; wn < CMGlobals.CMMaxWorlds; wn++)
         {
-            r = MR.SRS((wn * 1.0f) / 5f + 0.01f, WorldListY, 0.18f, WorldListH);
+            r = MR.SRS((wn * 1.0f) / CMGlobals.CMMaxWorlds + 0.01f, WorldListY, 0.18f, WorldListH);
 
             float yVal = WorldListY;
             if (wn == CMGlobals.WorldCursor)

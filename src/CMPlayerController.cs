@@ -135,9 +135,8 @@ public class CMPlayerController : MonoBehaviour
 		// still applied below.
 		if (Impulse1UIButtons.RAW_InputFanV3.magnitude > 0.1f) 
 		{
-			// 57.29578 converts radians to degrees; Atan2(x, y) measures from straight up, negated
-			// so pushing right tips the ship clockwise.
-			CommandedShipTipAngle = -57.29578F * (Mathf.Atan2(Impulse1UIButtons.RAW_InputFanV3.x, Impulse1UIButtons.RAW_InputFanV3.y));
+			// Atan2(x, y) measures from straight up, negated so pushing right tips the ship clockwise.
+			CommandedShipTipAngle = -Mathf.Rad2Deg * (Mathf.Atan2(Impulse1UIButtons.RAW_InputFanV3.x, Impulse1UIButtons.RAW_InputFanV3.y));
 			CommandedEngineAudioVisualLevel = Impulse1UIButtons.RAW_InputFanPower;
 		}
 

@@ -10,13 +10,12 @@ public class CMWaveResults : MonoBehaviour {
 
 	
 	/// <summary>
-	/// The array is sized 3 and indexed by casting CMStarAwardType, so it assumes the three awards
-	/// are numbered 0 to 2. Awards are granted only for a completed wave; the menu loads after two
-	/// seconds.
+	/// The array holds one entry per award type, indexed by casting CMStarAwardType. Awards are
+	/// granted only for a completed wave; the menu loads after two seconds.
 	/// </summary>
 	IEnumerator Start ()
 	{
-		awardedAwards = new bool[3];
+		awardedAwards = new bool[(int) CMStarAwardType.MAXIMUM];
 		awardedAwards[ (int) CMStarAwardType.COMPLETION] = completed;
 		if (completed && CMGlobals.PlayerShipHitCount == 0)
 			awardedAwards[ (int) CMStarAwardType.NO_BUMP_PLAYER] = true;

@@ -262,9 +262,7 @@ public class LevelMakerRibbonOfGround {
 			LevelColorizerFromRescuee lc = (new GameObject()).AddComponent<LevelColorizerFromRescuee>();
 			if (isite == 0) {
 				STATE.SpaceTaxiHomeLeftX = v2floor.x;
-				// Uses the literal 5 rather than blockWidth, so this matches the pad width only
-				// while blockWidth stays 5.
-				STATE.SpaceTaxiHomeRightX = v2floor.x + (5 * STATE.landingSiteWidth);
+				STATE.SpaceTaxiHomeRightX = v2floor.x + (blockWidth * STATE.landingSiteWidth);
 				lc.tripped = true;
 				
 				GameObject sp = new GameObject();
@@ -275,7 +273,7 @@ public class LevelMakerRibbonOfGround {
 				while (rescuee_count-->0)
 				{
 					RescueeController rc = RescueeFactory.MakeRescuee();
-					rc.transform.position = new Vector3(v2floor.x + Random.Range(blockWidth, ((STATE.landingSiteWidth*blockWidth)-blockWidth)), v2floor.y + 0.5f, -3f);
+					rc.transform.position = new Vector3(v2floor.x + Random.Range(blockWidth, ((STATE.landingSiteWidth*blockWidth)-blockWidth)), v2floor.y + 0.5f, RescueeFactory.RescueeNominalZ);
 
 					rc.xLeftLimit = v2floor.x;
 					rc.xRightLimit = v2floor.x + (blockWidth * STATE.landingSiteWidth);

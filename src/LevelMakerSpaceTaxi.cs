@@ -288,7 +288,7 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 				while (rescuee_count-->0)
 				{
 					RescueeController rc = RescueeFactory.MakeRescuee();
-					rc.transform.position = new Vector3(v2floor.x + Random.Range(blockWidth, ((STATE.landingSiteWidth*blockWidth)-blockWidth)), v2floor.y + 0.2f, -3f);
+					rc.transform.position = new Vector3(v2floor.x + Random.Range(blockWidth, ((STATE.landingSiteWidth*blockWidth)-blockWidth)), v2floor.y + 0.2f, RescueeFactory.RescueeNominalZ);
 
 					rc.xLeftLimit = v2floor.x;
 					rc.xRightLimit = v2floor.x + (blockWidth * STATE.landingSiteWidth);

@@ -41,7 +41,7 @@ public class WarningIndicatorController : MonoBehaviour {
             // Each warning rolls its threshold once: 5 to 99 s, or 15 to 99 on difficulty 0.
             howSoon = UnityEngine.Random.Range(5, 100);
 
-            if ((int)SETTINGS.Impulse1Difficulty == 0)
+            if (SETTINGS.Impulse1Difficulty == Impulse1DifficultyType.CASUAL)
                 howSoon = UnityEngine.Random.Range(15, 100);
             StartCoroutine(WarningSequenceText());
         }

@@ -159,7 +159,7 @@ public class impulse1_gamemenu : MonoBehaviour
 		
 		if (UnitySingleton<configure>.Instance.hasKB){
 			if (Input.GetKeyDown (KeyCode.UpArrow)) {
-				if ((int)SETTINGS.Impulse1Difficulty > 0) {
+				if (SETTINGS.Impulse1Difficulty > Impulse1DifficultyType.CASUAL) {
 					AUDIO.PlayAccept ();
 					SETTINGS.Impulse1Difficulty = (Impulse1DifficultyType) ((int) SETTINGS.Impulse1Difficulty - 1);
 				} else {
@@ -196,7 +196,7 @@ public class impulse1_gamemenu : MonoBehaviour
 	void BeginPlaying(){
 		STATE.ResetMissionTimer();
 		// Difficulty 0 always plays with both assists on, whatever the toggles currently show.
-		if ((int)SETTINGS.Impulse1Difficulty==0){
+		if (SETTINGS.Impulse1Difficulty==Impulse1DifficultyType.CASUAL){
 			SETTINGS.MikeBrakeEnabled = true;
 			SETTINGS.EnableCameraAnchor = true;
 		}

@@ -207,7 +207,7 @@ private void Start() {
 	s_helptext1 = string.Empty;
 	// Skips the tutorial when difficulty is above the lowest level or when configure reports
 	// Monitor mode.
-	if( (int)SETTINGS.Impulse1Difficulty > 0 || UnitySingleton<configure>.Instance.Monitor ) {
+	if( SETTINGS.Impulse1Difficulty > Impulse1DifficultyType.CASUAL || UnitySingleton<configure>.Instance.Monitor ) {
 		// Destroyed before the level change so this frame's OnGUI does not draw the tutorial.
 		Destroy(this);
 		DoProceed();

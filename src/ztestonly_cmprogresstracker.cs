@@ -12,7 +12,7 @@ public class ztestonly_cmprogresstracker : MonoBehaviour {
 		yield return StartCoroutine (CMLevelChoice.GatherAllAvailableLevels( ()=>{return;}));
 		Dictionary<string,CMLevelScore> D = new Dictionary<string,CMLevelScore>();
 		// Every level gets an empty score for worlds 0 to 4, so the JSON shows the full key set.
-		for (int worldNo=0; worldNo<5; worldNo++) {
+		for (int worldNo=0; worldNo<CMGlobals.CMMaxWorlds; worldNo++) {
 			foreach (CMLevelChoice cmlc in CMLevelChoice.AllLevels) {
 				D[cmlc.PrefsKey (worldNo)] = new CMLevelScore();
 			}
