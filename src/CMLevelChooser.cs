@@ -149,9 +149,9 @@ public class CMLevelChooser : MonoBehaviour
         {
             r = MR.SRS((wn * 1.0f) / CMGlobals.CMMaxWorlds + 0.01f, WorldListY, 0.18f, WorldListH);
 
-            float yVal = WorldListY;
+            float yVal = 0.2f;
             if (wn == CMGlobals.WorldCursor)
-                yVal = 0.4f + Mathf.Sin(Time.time * 5) * WorldListY;
+                yVal = 0.4f + Mathf.Sin(Time.time * 5) * 0.2f;
 
             GUI.color = ( (wn & 1) == 0) ? new Color(yVal, yVal, 0) : new Color(0, yVal, yVal);
 
@@ -194,7 +194,7 @@ public class CMLevelChooser : MonoBehaviour
 
                     GUI.depth -= 10;
 
-                    GUI.color = ((pageOffset & 1) == 0) ? new Color(WorldListY, WorldListY, WorldListY) : new Color(0, 0, 0);
+                    GUI.color = ((pageOffset & 1) == 0) ? new Color(0.2f, 0.2f, 0.2f) : new Color(0, 0, 0);
 
                     Rect r2 = r; r2.x = 0; r2.width = Screen.width;
 
@@ -207,7 +207,7 @@ public class CMLevelChooser : MonoBehaviour
                     if (ready && i == CMGlobals.LevelCursor)
                     {
                         float yVal = 0.1f* Mathf.Sin(Time.time * 5);
-                        GUI.color = ((pageOffset & 1) == 0) ? new Color(WorldListY + yVal, 0.4f + yVal, 0.4f + yVal) : new Color(0.4f + yVal, WorldListY + yVal, 0.4f + yVal);
+                        GUI.color = ((pageOffset & 1) == 0) ? new Color(0.2f + yVal, 0.4f + yVal, 0.4f + yVal) : new Color(0.4f + yVal, 0.2f + yVal, 0.4f + yVal);
                         GUI.depth += 1;
                         Rect r3 = r;
                         float ger = Screen.width * 0.01f;
@@ -317,7 +317,7 @@ public class CMLevelChooser : MonoBehaviour
         if (unlockAll) LevelIsPlayable = true;
 
 
-        r = MR.SRS(0.0f, 0.87f, 0.0f, WorldListH);
+        r = MR.SRS(0.0f, 0.87f, 0.0f, 0.12f);
 
         if (pageNo > 0)
         {

@@ -96,7 +96,7 @@ public class impulse1_highscores : MonoBehaviour
 	}
 	
 	void OnGUI_HighScores() {
-		GUI.Label(topRect(), "Employee Rescue\nHigh Scores", OurStyles.LABELCJ(numScores));
+		GUI.Label(topRect(), "Employee Rescue\nHigh Scores", OurStyles.LABELCJ(16));
 		
 		GUI.color = Color.white;
 		if (esc.enabled && Application.platform==RuntimePlatform.IPhonePlayer){
@@ -151,7 +151,7 @@ public class impulse1_highscores : MonoBehaviour
 							UIEffects.WiggleRJ(rn);
 							GUI.color = new Color(0.7f,1f,1f);
 						}
-						GUI.Label (rn, score, OurStyles.LABELRJ (numScores));
+						GUI.Label (rn, score, OurStyles.LABELRJ (16));
 					}
 					GUI.matrix = Matrix4x4.identity;
 				}
