@@ -210,11 +210,11 @@ public class CMLevelChooser : MonoBehaviour
                         GUI.color = ((pageOffset & 1) == 0) ? new Color(0.2f + yVal, 0.4f + yVal, 0.4f + yVal) : new Color(0.4f + yVal, 0.2f + yVal, 0.4f + yVal);
                         GUI.depth += 1;
                         Rect r3 = r;
-                        float ger = Screen.width * 0.01f;
-                        r3.x = ger;
-                        r3.y += ger;
-                        r3.height -= ger * 2;
-                        r3.width = Screen.width - ger * 2;
+                        float margin = Screen.width * 0.01f;
+                        r3.x = margin;
+                        r3.y += margin;
+                        r3.height -= margin * 2;
+                        r3.width = Screen.width - margin * 2;
                         GUI.DrawTexture(r3, LAZY.t2d_white32x32);
                     }
 

@@ -79,9 +79,9 @@ public class CMLevelController : MonoBehaviour
 					Vector3.right * xx;
 
 				// Even and odd columns get different depths (1.5 or 2).
-				float gg = ((xx & 1) == 0) ? 1.5f : 2f;
+				float depth = ((xx & 1) == 0) ? 1.5f : 2f;
 
-				cubi.transform.localScale = new Vector3(1.3f, 2.5f, gg);
+				cubi.transform.localScale = new Vector3(1.3f, 2.5f, depth);
 
 
 				cubi.transform.SetParent(toret.transform);
@@ -264,11 +264,11 @@ public class CMLevelController : MonoBehaviour
 					{
 						PlantEveryNSegments = Random.Range(4, 8);
 
-						GameObject fred = Instantiate(
+						GameObject tree = Instantiate(
 							TreePrefabs[Random.Range(0, TreePrefabs.Length)]) as GameObject;
 
-						fred.transform.SetParent(cubi.transform);
-						fred.transform.localPosition = Vector3.zero;
+						tree.transform.SetParent(cubi.transform);
+						tree.transform.localPosition = Vector3.zero;
 					}
 				}
 

@@ -21,9 +21,9 @@ public class CMSheditLevelDef
 	/// </summary>
 	public static CMSheditLevelDef Find(string s)
 	{
- 		foreach (CMSheditLevelDef qw in CMSheditLevelData.AllLevels)
-			if (qw.levelName == s)
-				return qw;
+ 		foreach (CMSheditLevelDef level in CMSheditLevelData.AllLevels)
+			if (level.levelName == s)
+				return level;
 	
 		return null;
 	}

@@ -19,10 +19,10 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 	
 	static Color ColorDirt()
 	{
-		float ao = Random.Range(0.5f, 0.6f);
-		float fe = Random.Range(0.3f, 0.4f);
-		float ho = Random.Range(0.05f, 0.15f);
-		return new Color(ao, fe, ho);
+		float r = Random.Range(0.5f, 0.6f);
+		float g = Random.Range(0.3f, 0.4f);
+		float b = Random.Range(0.05f, 0.15f);
+		return new Color(r, g, b);
 	}
 
 	static Color ColorCeiling()
@@ -33,8 +33,8 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 	
 	static Color ColorHostile()
 	{
-		float ao = Random.Range(0.3f, 0.35f);
-		return new Color(ao, 0, 0);
+		float r = Random.Range(0.3f, 0.35f);
+		return new Color(r, 0, 0);
 	}
 	
 	public static int mountainHeightMinimum = 10;
@@ -225,12 +225,12 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 	
 	public static GameObject Create ()
 	{
-		int homeplate_placement = 4;
+		int rescuees_per_site = 4;
 		STATE.landingSiteWidth = 4;
 		
 		switch (SETTINGS.Impulse1Difficulty) {
 		case Impulse1DifficultyType.CASUAL:
-			homeplate_placement = 1;
+			rescuees_per_site = 1;
 			STATE.numLandingSites = 2;
 			STATE.landingSiteWidth = 6;
 			break;
@@ -243,7 +243,7 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 			break;
 		}
 
-		int homeplate_choice = Random.Range(0, STATE.numLandingSites);
+		int monster_site = Random.Range(0, STATE.numLandingSites);
 				
 		MtlMagenta = Object.Instantiate(Resources.Load<Material>("Materials/diffuse_magenta")) as Material;
 		
@@ -284,7 +284,7 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 			}
 			else
 			{
-				int rescuee_count = homeplate_placement;
+				int rescuee_count = rescuees_per_site;
 				while (rescuee_count-->0)
 				{
 					RescueeController rc = RescueeFactory.MakeRescuee();
@@ -326,9 +326,9 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 							) as GameObject;
 						sign.transform.position = lastCenterPos + new Vector3(randomshift, 0f, 5f);
 						sign.transform.SetParent(goFixed.transform);
-					} else if (currentSite >= homeplate_choice) {
-						// Only the first site at or after homeplate_choice gets a monster
-						homeplate_choice = 1000;
+					} else if (currentSite >= monster_site) {
+						// Only the first site at or after monster_site gets a monster
+						monster_site = 1000;
 						ocds1 t_ocds = ocds1.Create(lastCenterPos + (Vector3.left * 2.5f) + (Vector3.forward * 5f));
 						t_ocds.transform.SetParent(goFixed.transform);
 					} else {

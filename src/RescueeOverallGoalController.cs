@@ -17,22 +17,22 @@ public class RescueeOverallGoalController : MonoBehaviour
     /// </summary>
     void Update()
     {
-        int emp1=0;
-        int emp2=0;
+        int needingRescue=0;
+        int aboard=0;
 
         //#master-rescuee-list
         foreach(RescueeController rc in RescueeFactory.MasterRescueeList)
         {
             if(rc) {
-                emp1++;
+                needingRescue++;
                 // Blip sits 2 units above the rescuee.
                 RadarSystem.AddBlip(rc.transform.position+Vector3.up*2,Color.green);
             }
-            else   emp2++;
+            else   aboard++;
         }
 
-        RescueeFactory.StatisticsRescueesNeedingRescue=emp1;
-        RescueeFactory.StatisticsRescueesAboard=emp2;
+        RescueeFactory.StatisticsRescueesNeedingRescue=needingRescue;
+        RescueeFactory.StatisticsRescueesAboard=aboard;
     }
 
     void OnGUI()

@@ -148,9 +148,9 @@ public class criticalmass_playing : MonoBehaviour {
 		// exists.
 		if (cmwr == null)
 		{
-			foreach(CMPayloadController qw in CMGlobals.cmlc.payloads)
+			foreach(CMPayloadController payload in CMGlobals.cmlc.payloads)
 			{
-				Rigidbody r = qw.GetComponent<Rigidbody>();
+				Rigidbody r = payload.GetComponent<Rigidbody>();
 				if (r != null)
 					r.isKinematic = true;
 			}
