@@ -5,8 +5,7 @@ public class CMDummyScript : MonoBehaviour
 {
 	public static CMDummyScript Create()
 	{
-		CMDummyScript dum = new GameObject("CMDummyScript").AddComponent<CMDummyScript>();
-		return dum;
+		return new GameObject("CMDummyScript").AddComponent<CMDummyScript>();
 	}
 	
     /// <summary>

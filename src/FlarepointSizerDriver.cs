@@ -14,7 +14,7 @@ public class FlarepointSizerDriver : MonoBehaviour {
 		ret.attachPoint = engine;
 		ret.GetPowerLevel = GetPowerLevel;
 		// The scale is captured when attached, as the base for power scaling.
-		ret.initialScale = ret.transform.localScale;;
+		ret.initialScale = ret.transform.localScale;
 		return ret;
 	}
 		

@@ -126,8 +126,6 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 	}
 	static GameObject AddChunk (GameObject chunk, float length, float degrees)
 	{
-		GameObject s = chunk;
-		
 		ExpandRect();
 		float ang = degrees * Mathf.PI / 180f;
 		Vector3 dif = new Vector3(Mathf.Cos(ang) * length, Mathf.Sin(ang)*length, 0f);
@@ -137,8 +135,8 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 		if (length == blockWidth)
 		{
 			lastCenterPos = v2floor + (dif/2f);
-			s.transform.position += lastCenterPos;
-			s.transform.localRotation = Quaternion.Euler(0f, 0f, degrees);
+			chunk.transform.position += lastCenterPos;
+			chunk.transform.localRotation = Quaternion.Euler(0f, 0f, degrees);
 			v2floor += dif;
 			// lastCenterPos is lifted half a unit so objects placed on it sit on top of the block.
 			lastCenterPos += new Vector3(0f, 0.5f, 0f);
@@ -157,7 +155,7 @@ public class LevelMakerSpaceTaxi : MonoBehaviour
 		}
 
 		ExpandRect();
-		return s;
+		return chunk;
 	}
 	
 	public static float DesiredCeilingHeight;

@@ -8,10 +8,6 @@ public class OverlayErrorMessage : MonoBehaviour
     //yer problem object
     public string message;
 
-    public OverlayErrorMessage()
-    {
-    }
-
     public static OverlayErrorMessage Attach(string message)
     {
         OverlayErrorMessage self=new GameObject("OverlayErrorMessage.Attach();").AddComponent<OverlayErrorMessage>();

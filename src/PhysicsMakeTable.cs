@@ -3,9 +3,6 @@ using UnityEngine;
 public class PhysicsMakeTable : MonoBehaviour
 {
     public GameObject leg1;
-    public PhysicsMakeTable()
-    {
-    }
 
     /// <summary>
     /// Copies leg1 with its local x and z multiplied by the given signs, e.g. (0.5,y,0.5) with

@@ -8,11 +8,6 @@ public class PhysicsTimingTests : MonoBehaviour
     //(if false let them crash)
     bool supported;
 
-    public PhysicsTimingTests()
-    {
-    }
-
-
     void Start()
     {
         supported=true;

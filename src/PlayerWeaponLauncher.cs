@@ -5,16 +5,10 @@ public class PlayerWeaponLauncher : MonoBehaviour
     bool prevFire;
     static System.Action<Vector3> fb;
 
-    public PlayerWeaponLauncher()
-    {
-    }
-
-
 	public static PlayerWeaponLauncher Attach(GameObject player)
     {
         //start up the weapon launcher
-        PlayerWeaponLauncher pl4=player.AddComponent<PlayerWeaponLauncher>();
-        return pl4;
+        return player.AddComponent<PlayerWeaponLauncher>();
     }
 
     void FireABomb()

@@ -5,10 +5,6 @@ public class RaceTimer : MonoBehaviour
     static bool RaceIsOn;		//(after you hit start on a nascar banner)
     static float TimeElapsed;	//(current time)
 
-    public RaceTimer()
-    {
-    }
-
 	//(externally readable timer)
 	static string TimeString="<none>";
 

@@ -25,10 +25,6 @@ public class RadarSystem : MonoBehaviour
 
     Texture2D t2d_radarblip1;
 
-    public RadarSystem()
-    {
-    }
-
     //specify the worldspace position to emit a blip
     public static void AddBlip(Vector3 worldPosition,Color color)
     {

@@ -5,10 +5,6 @@ public class RandomizeObjectsInPlane : MonoBehaviour
     public GameObject ObjectsToCreate;
     public Vector2 MinAndMaxCount;
 
-    public RandomizeObjectsInPlane()
-    {
-    }
-
     void Start()
     {
         // Without a prefab nothing is created.

@@ -15,10 +15,6 @@ public class RescueeController : MonoBehaviour
     public float xLeftLimit;
     public float xRightLimit;
 
-    public RescueeController()
-    {
-    }
-
     /// <summary>
     /// Returns the yaw it set: 270 for -1, 90 for 1, 180 for 0.
     /// </summary>

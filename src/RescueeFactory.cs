@@ -12,10 +12,6 @@ public class RescueeFactory
     public static int StatisticsRescueesNeedingRescue;	//<--bunched together factories
     public static int StatisticsRescueesAboard;			//<--bunched together factories
 
-    public RescueeFactory()
-    {
-    }
-
     public static bool EverybodyHasBeenRescued
     {
         get

@@ -7,10 +7,6 @@ public class RescueeOverallGoalController : MonoBehaviour
 
     public Vector3 HomeBasePosition;
 
-    public RescueeOverallGoalController()
-    {
-    }
-
     /// <summary>
     /// Recounts every frame and overwrites the factory counts: live controllers still need rescue,
     /// destroyed ones have boarded.

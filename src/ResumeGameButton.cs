@@ -5,10 +5,6 @@ public class ResumeGameButton : MonoBehaviour
     //  this GUI /resume game/ button
     public bool EnableFlipControlsButton;
 
-    public ResumeGameButton()
-    {
-    }
-
     void OnGUI()
     {
         //if paused...

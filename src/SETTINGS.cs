@@ -126,8 +126,7 @@ public static class SETTINGS
     {
         get
         {
-			int ret = PlayerPrefs.GetInt(s_AvailableSingleEngineDifficulties, 0);
-			return ret;
+			return PlayerPrefs.GetInt(s_AvailableSingleEngineDifficulties, 0);
         }
         set
         {

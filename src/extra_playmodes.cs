@@ -63,8 +63,7 @@ public class extra_playmodes : MonoBehaviour
 	
     void OnGUI()
     {
-        Rect r = new Rect();
-        r = MR.SR(0.2f, 0.08f, 0.6f, 0.08f);
+        Rect r = MR.SR(0.2f, 0.08f, 0.6f, 0.08f);
         GUI.Label(r, "Extra Play Modes", 
             OurStyles.LABELCJ(14));
 

@@ -117,25 +117,25 @@ private IEnumerator SequenceOneEngine() {
 		etime += Time.deltaTime;
 		}
 	
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	s_helptext1 = "Move finger left/right for\nvectored thrust steering.";	//okay helptext for this
 	bool combinedContinue = true;
 	// This coroutine keeps running until combinedContinue becomes false at the up/down step.
-	base.StartCoroutine(OneFingerLeftRight(() => combinedContinue ));
+	StartCoroutine(OneFingerLeftRight(() => combinedContinue ));
 	yield return new WaitForSeconds(1.0f);
 	
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	s_helptext1 = "Control is similar to an\noutboard motor vessel (boat).";	//okay helptext for this
 	yield return new WaitForSeconds(1.0f);
 
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	combinedContinue = false;
 	s_helptext1 = "Move finger up/down for\nengine power setting.";	//okay helptext for this
 	// Stops on the NEXT press that follows; Wait() runs on the next frame and clears the flag.
-	base.StartCoroutine(OneFingerUpDown(() => !next ));
+	StartCoroutine(OneFingerUpDown(() => !next ));
 	yield return new WaitForSeconds(1.0f);
 	
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	s_helptext1 = "That's it! Go fly now!";
 	finished = true;
 	promptNext = true;
@@ -166,27 +166,27 @@ private IEnumerator SequenceTwoEngines() {
 		etime += Time.deltaTime;
 		}
 	
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	s_helptext1 = "Use thumbs separately to turn";	//okay helptext for this
 	// Each twiddle stops once NEXT is pressed; Wait() then clears the flag, so the thumbs below
 	// are reset to a known state.
-	base.StartCoroutine(TwiddleThumbs(true, () => !next ));
+	StartCoroutine(TwiddleThumbs(true, () => !next ));
 	yield return new WaitForSeconds(2.0f);
 	
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	thumbDownLeft = false;
 	thumbDownRight = false;
 	s_helptext1 = "Use thumbs together to go straight";	//okay helptext for this
-	base.StartCoroutine(TwiddleThumbs(false, () => !next ));
+	StartCoroutine(TwiddleThumbs(false, () => !next ));
 	yield return new WaitForSeconds(2.0f);
 
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	s_helptext1 = "Or press center button to go straight.\nCenter button is the same as both.";	//okay helptext for this
 	center = true;
-	base.StartCoroutine(TwiddleThumbs(false, () => !next ));
+	StartCoroutine(TwiddleThumbs(false, () => !next ));
 	yield return new WaitForSeconds(2.0f);
 	
-	yield return base.StartCoroutine(Wait());
+	yield return StartCoroutine(Wait());
 	center = false;
 	thumbDownLeft = false;
 	thumbDownRight = false;
