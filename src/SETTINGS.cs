@@ -315,8 +315,8 @@ public static class SETTINGS
 				// Values below 0 become 0 and values of 4 or more become 3.
 				if(val < 0)
 					val = 0;
-				if(val >= 4)
-					val = 3;
+				if(val >= (int)Impulse1DifficultyType.MAXIMUM)
+					val = (int)Impulse1DifficultyType.INSANE;
 				PlayerPrefs.SetInt(s_Impulse1Difficulty, val);
 			}
 	}

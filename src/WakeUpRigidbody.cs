@@ -23,9 +23,8 @@ public class WakeUpRigidbody : MonoBehaviour
         age += Time.deltaTime;
         if (age >= WakeupFrequency)
         {
-            // Subtracting one second instead of zeroing keeps the overshoot for the next check;
-            // this matches WakeupFrequency only while it is 1.0.
-            age--;
+            // Subtracting instead of zeroing keeps the overshoot for the next check.
+            age -= WakeupFrequency;
 
             if (GetComponent<Rigidbody>() != null)
             {

@@ -332,7 +332,7 @@ public class impulse1_gamemenu : MonoBehaviour
 		GUI.color = Color.white;
 		// Pass y = -1 draws the column headers. Passes 0 to 3 draw one difficulty row each, and
 		// row advances on every pass.
-		for (int y=-1 ; y<4 ; y++) {
+		for (int y=-1 ; y<(int)Impulse1DifficultyType.MAXIMUM ; y++) {
 			if (y<0){
 				if (ProductConfiguration.EnableSingleEngine){
 					GUI.Label(MBR_NEW(row,0), "Double Engine\n(a bit easier)", OurStyles.LABELCJ(fs));
